@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class DownArrowEffect : MonoBehaviour {
+    void Start()
+    {
+        // Bobs 0.2 units down and back every half second forever; z is forced to 0.
+        iTween.MoveTo(gameObject, iTween.Hash("position", new Vector3(gameObject.transform.position.x, gameObject.transform.position.y - 0.20f, 0),
+            "easeType", iTween.EaseType.easeOutSine,
+            "time", 0.5f,
+            "loopType", iTween.LoopType.pingPong
+            ));
+    }
+}
