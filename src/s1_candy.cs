@@ -403,7 +403,7 @@ public class s1_candy : MonoBehaviour
             }
             else
             {
-                GameObject.Find("newBottle").transform.position = new Vector2(GameObject.Find("dummyBottle").transform.localPosition.x, GameObject.Find("dummyBottle").transform.localPosition.x);
+                GameObject.Find("newBottle").transform.position = new Vector2(GameObject.Find("dummyBottle").transform.localPosition.x, GameObject.Find("dummyBottle").transform.localPosition.y);
             }
         }
     }

@@ -362,7 +362,7 @@ public class s2_RockCandy : MonoBehaviour
             }
             else
             {
-                GameObject.Find("newBottle").transform.position = new Vector2(GameObject.Find("dummyBottle").transform.localPosition.x, GameObject.Find("dummyBottle").transform.localPosition.x);
+                GameObject.Find("newBottle").transform.position = new Vector2(GameObject.Find("dummyBottle").transform.localPosition.x, GameObject.Find("dummyBottle").transform.localPosition.y);
                 
             }
         }
@@ -985,7 +985,7 @@ public class s2_RockCandy : MonoBehaviour
         
         // The new alpha of child 2 is taken from child 1's alpha plus 0.5, not from child 2's own
         // alpha. The RGB components keep the tint chosen in plateOut.
-        stickCheck.transform.GetChild(2).gameObject.GetComponent<SpriteRenderer>().color = new Color(stickCheck.transform.GetChild(2).gameObject.GetComponent<SpriteRenderer>().color.r, stickCheck.transform.GetChild(2).gameObject.GetComponent<SpriteRenderer>().color.g, stickCheck.transform.GetChild(2).gameObject.GetComponent<SpriteRenderer>().color.b, stickCheck.transform.GetChild(1).gameObject.GetComponent<SpriteRenderer>().color.a + 0.5f);
+        stickCheck.transform.GetChild(2).gameObject.GetComponent<SpriteRenderer>().color = new Color(stickCheck.transform.GetChild(2).gameObject.GetComponent<SpriteRenderer>().color.r, stickCheck.transform.GetChild(2).gameObject.GetComponent<SpriteRenderer>().color.g, stickCheck.transform.GetChild(2).gameObject.GetComponent<SpriteRenderer>().color.b, stickCheck.transform.GetChild(2).gameObject.GetComponent<SpriteRenderer>().color.a + 0.5f);
 		// Leaves the stick in the jar for 1.5 s before lifting it.
 		Invoke ("stickRepos", 1.5f);
     }

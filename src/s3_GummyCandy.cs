@@ -1300,6 +1300,7 @@ public class s3_GummyCandy : MonoBehaviour
 	{
 		// The static counter is reset here because statics outlive a scene load.
 		s3_GummyCandy.counter = 0;
+		GameManager.Instance.jarFillMultiColor = 0;
 		GameManager.Instance.rainbowPar = 0;
 		GameManager.Instance.bottleSelect = 0;
 		GameManager.Instance.sugarWeight = 1;
@@ -1340,6 +1341,7 @@ public class s3_GummyCandy : MonoBehaviour
 	private void home()
 	{
 		s3_GummyCandy.counter = 0;
+		GameManager.Instance.jarFillMultiColor = 0;
 		GameManager.Instance.rainbowPar = 0;
 		GameManager.Instance.bottleSelect = 0;
 		GameManager.Instance.sugarWeight = 1;
@@ -1378,6 +1380,7 @@ public class s3_GummyCandy : MonoBehaviour
 	private void replay()
 	{
 		s3_GummyCandy.counter = 0;
+		GameManager.Instance.jarFillMultiColor = 0;
 		GameManager.Instance.rainbowPar = 0;
 		GameManager.Instance.bottleSelect = 0;
 		GameManager.Instance.sugarWeight = 1;

@@ -468,7 +468,7 @@ public class s4_ChocolateBar : MonoBehaviour {
 		GameObject.Find ("set3").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("set2").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("bottle").GetComponent<tk2dButton> ().enabled = true;
-        GameObject.Find("glucojar").transform.DOScale(new Vector3(0.6f, 0.6f, 1f), 0.7f).SetLoops(-1).SetEase(Ease.Linear);
+        GameObject.Find("bottle").transform.DOScale(new Vector3(0.6f, 0.6f, 1f), 0.7f).SetLoops(-1).SetEase(Ease.Linear);
     }
 	void tapBottle(){
 		GameObject.Find ("bottle").GetComponent<tk2dButton> ().enabled = false;
@@ -578,7 +578,7 @@ public class s4_ChocolateBar : MonoBehaviour {
 	/// </summary>
 	void rePosLastItem(){
         dummyPosCheck++;
-        ingredient.transform.position = new Vector3(GameObject.Find("item" + dummyPosCheck + "a").transform.localPosition.x, GameObject.Find("item" + dummyPosCheck + "a").transform.localPosition.y);
+        ingredient.transform.position = new Vector3(GameObject.Find("item" + dummyPosCheck + "a").transform.position.x, GameObject.Find("item" + dummyPosCheck + "a").transform.position.y);
 		GameObject.Find ("item4").transform.localRotation = Quaternion.Euler (0, 0, 0);
         GameObject.Find("ingredients").transform.DOLocalMove(new Vector3(12f, 0f, 1f), 0.7f).SetDelay(0.5f).SetEase(Ease.OutBack).OnComplete(()=>
         { showStoveBtn(); });

@@ -80,6 +80,7 @@ public class s5_Pretzels : MonoBehaviour {
 		// candyCount is static, so it keeps its value across scene loads until it is set here or
 		// in next, home or replay.
 		candyCount = 0;
+		itemsCount = 0;
 
 		// Each step of the scene is started from the OnComplete of the step before it, so changing
 		// a tween's length shifts everything that follows.

@@ -1,0 +1,117 @@
+using UnityEngine;
+
+/// <summary>Scene 3 (level 2, rock candy) as the Unity scene would hold it: only what the code cannot make by itself.</summary>
+public static class Scene3
+{
+	public static void Build()
+	{
+		global::Setup.Sound();
+		GameObject level = global::Setup.Obj("s2_RockCandy");
+		s2_RockCandy s2 = level.AddComponent<s2_RockCandy>();
+
+		// Flavour list: each front is a UI Button (the pick) and a pointer-down caller (the second press drags the bottle).
+		GameObject canvas = global::Setup.Obj("Canvas");
+		GameObject mainimg = global::Setup.Obj("mainimg", 8f, 0.99f, 1f, canvas);
+		for (int i = 1; i < 7; i++)
+		{
+			GameObject front = global::Setup.Obj("front" + i, -3.5f + i, 0f, 0f, mainimg);
+			global::Setup.UIButton(front, level, "selBottle", i, false);
+			global::Setup.OnPress(front, level, "selBottle", i);
+		}
+		// The drop target: its sprite bounds at z 0 hold the dragged bottle; a miss parks it at dummyBottle.
+		GameObject pot = global::Setup.Obj("pot", 0f, 8f, 1f);
+		GameObject actualBottle = global::Setup.Obj("actualBottle", 0f, 0.75f, -1f, pot);
+		actualBottle.GetComponent<SpriteRenderer>().size = new Vector2(2f, 1.6f);
+		global::Setup.Obj("dummyBottle", 2.3f, -3.4f, 0f);
+
+		// The popups: ing1/ing2 (sugar and scale) live from the start, ing4 (glucose) and ing3 (mixing bowl) later.
+		GameObject popUp1 = global::Setup.Obj("pop up1", 8f, 0f, 1f);
+		Small(Tap(global::Setup.Obj("popNext", 0f, -3f, 0f, popUp1), level, "tapPop"));
+		GameObject popUp2 = global::Setup.Obj("pop up2", 8f, 0f, 1f);
+		s2.ing1 = global::Setup.Obj("ing1", 0f, 0f, 0f, popUp2);
+		s2.ing2 = global::Setup.Obj("ing2", 0f, 0f, 0f, popUp2);
+		s2.ing3 = global::Setup.Obj("ing3", 0f, 0f, 0f, popUp2, false);
+		s2.ing4 = global::Setup.Obj("ing4", 0f, 0f, 0f, popUp2, false);
+		Small(Tap(global::Setup.Obj("bottle", -1f, 0f, 0f, s2.ing1), level, "tapBottle"));
+		s2.weightMesh = global::Setup.Obj("weight", 1f, -2f, 0f, s2.ing2).GetComponent<tk2dTextMesh>();
+		Small(Tap(global::Setup.Obj("glucojar", -1f, 1f, 0f, s2.ing4), level, "tapGlucoJar2"));
+		global::Setup.Obj("glucofill", 1f, -1f, 0f, s2.ing4).GetComponent<SpriteRenderer>().size = new Vector2(2.67f, 0f);
+		global::Setup.Obj("liquid", -1f, 1f, 0f, s2.ing4).GetComponent<SpriteRenderer>().size = new Vector2(2.67f, 1.95f);
+		Small(Tap(global::Setup.Obj("bowl", -1f, 1f, 0f, s2.ing3), level, "tapBowl"));
+		Tap(global::Setup.Obj("bowlBtn", -0.022f, -0.5f, 0f, s2.ing3), level, "pressBowlBtn");
+		global::Setup.Script<Arrw>(global::Setup.Obj("pointer2", 0.5f, -0.5f, 0f), false);
+
+		// Water pipe: grab box and pipe_drag off until dragPipe; mainCol (pass 1) and pipCol (pass 2) at its mouth.
+		GameObject pipe = global::Setup.Obj("water pipe", 0f, 11f, 1f);
+		global::Setup.Box(pipe, 1f, 3f, false, false);
+		global::Setup.Script<pipe_drag>(pipe, false);
+		global::Setup.Box(global::Setup.Obj("mainCol", 0f, -3.2f, 0f, pipe), 0.5f, 0.5f, true);
+		global::Setup.Box(global::Setup.Obj("pipCol", 0f, -3.2f, 0f, pipe), 0.5f, 0.5f, true);
+		// The pot's trigger takes the pass-1 pour and the stirs; the jar's takes the pass-2 pour.
+		GameObject potCol = global::Setup.Obj("potCol", 0f, 0.5f, -1f, pot);
+		global::Setup.Box(potCol, 2f, 1f, true).size = new Vector3(2f, 1f, 4f);
+		global::Setup.Body(potCol);
+		global::Setup.Script<CollisionScript>(potCol);
+		GameObject jar = global::Setup.Obj("jar back", -8f, -1.5f, 1f);
+		GameObject jarCol = global::Setup.Obj("jarCol", 0f, 1.2f, -1f, jar);
+		global::Setup.Box(jarCol, 1.5f, 1f, true, false).size = new Vector3(1.5f, 1f, 4f);
+		global::Setup.Body(jarCol);
+		global::Setup.Script<CollisionScript>(jarCol);
+		global::Setup.Obj("liquid in jar", 0f, 0f, 0f, jar).GetComponent<SpriteRenderer>().size = new Vector2(2.68f, 0f);
+
+		// Stove switch and the robot arm: hand (arm_drag) carries armCol and the stirring mixxer.
+		Tap(global::Setup.Obj("switch", 1.5f, -3.5f, 1f), level, "tapStoveBtn");
+		GameObject rb1 = global::Setup.Obj("rb1", -1.74f, 11f, 1f);
+		GameObject hand = global::Setup.Obj("hand", 1.74f, -1.2f, 0f, rb1);
+		global::Setup.Box(hand, 1f, 1f, false, false);
+		global::Setup.Script<arm_drag>(hand, false);
+		global::Setup.Box(global::Setup.Obj("armCol", 0f, -1.9f, 0f, hand), 0.5f, 0.5f, true, false);
+		global::Setup.Script<arm_rotation>(global::Setup.Obj("mixxer", 0f, -1.5f, 0f, hand), false);
+
+		// Plate with its two children (the dropped stick becomes child 2), and the stick row: three pages of two.
+		GameObject plate = global::Setup.Obj("plate", 0.2f, -2.1f, 0f);
+		plate.transform.localScale = Vector3.zero;
+		global::Setup.Obj("plate shadow", 0f, -0.2f, 0f, plate).GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
+		global::Setup.Obj("plate top", 0f, 0f, 0f, plate);
+		GameObject ringObjs = global::Setup.Obj("ringObjs", 8f, 1.96f, 1f);
+		for (int k = 1; k < 7; k++)
+		{
+			GameObject ring = global::Setup.Obj("ring" + k, (k - 1) / 2 * 6.8f + ((k % 2 == 1) ? -1.5f : 1.5f), 0f, 0f, ringObjs);
+			ring.tag = "sticks";
+			global::Setup.Box(ring, 1f, 3f, false, false);
+			global::Setup.Script<s2_drag>(ring, false);
+			Tap(ring, level, "tapOnStick");
+			global::Setup.Obj("shadow", 0f, 0f, 0f, ring);
+			global::Setup.Obj("colour", 0f, 0f, 0f, ring).GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
+			global::Setup.Obj("sugar", 0f, 0f, 0f, ring).GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
+		}
+		// NextBtn starts live (nothing turns it on before the first page turn); showSelectionBtns turns BackBtn off.
+		Small(global::Setup.Button(global::Setup.Obj("NextBtn", 2.5f, 0.5f, 0f), level, "NextBtn").gameObject);
+		Small(global::Setup.Button(global::Setup.Obj("BackBtn", -2.5f, 0.5f, 0f), level, "BackBtn").gameObject);
+
+		// The bite mask keeps its collider for its first second; the end buttons grow from nothing.
+		global::Setup.Box(global::Setup.Obj("DepthMask", 0f, 0f, 0f));
+		GameObject home = global::Setup.Obj("home", -2f, 3f, 0f);
+		GameObject replay = global::Setup.Obj("replay", 0f, 3f, 0f);
+		GameObject next = global::Setup.Obj("next", 2f, 3f, 0f);
+		Small(global::Setup.Button(home, level, "home").gameObject);
+		Small(global::Setup.Button(replay, level, "replay").gameObject);
+		Small(global::Setup.Button(next, level, "next").gameObject);
+		global::Setup.Script<ButtonEffect>(home, false);
+		global::Setup.Script<ButtonEffect>(replay, false);
+		global::Setup.Script<LeftArrowEffect>(next, false);
+	}
+
+	/// <summary>A tk2dButton that starts off: the level turns it on when its step comes.</summary>
+	static GameObject Tap(GameObject go, GameObject level, string message)
+	{
+		global::Setup.Button(go, level, message, null, false);
+		return go;
+	}
+
+	/// <summary>Scale 0 at the start: the level grows it.</summary>
+	static void Small(GameObject go)
+	{
+		go.transform.localScale = Vector3.zero;
+	}
+}

@@ -1,0 +1,57 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the player fresh for a test (the game's statics as at launch) and drives it with the
+/// player's own commands.
+/// </summary>
+public static class Play
+{
+	public static void Boot(int scene = 0)
+	{
+		Engine.Reset();
+		foreach (Type type in typeof(GameManager).Assembly.GetTypes())
+		{
+			if (type.IsGenericTypeDefinition)
+			{
+				continue;
+			}
+			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+			{
+				if (!field.IsLiteral && !field.IsInitOnly)
+				{
+					field.SetValue(null, null);
+				}
+			}
+			if (type.TypeInitializer != null)
+			{
+				type.TypeInitializer.Invoke(null, null);
+			}
+		}
+		Scenes.Register();
+		Engine.LoadScene(scene);
+	}
+
+	/// <summary>Runs player commands, one a line, as typed at the player's prompt.</summary>
+	public static void Do(params string[] lines)
+	{
+		foreach (string line in lines)
+		{
+			Commands.Execute(line);
+		}
+	}
+
+	public static GameObject Find(string name)
+	{
+		return Engine.FindAny(name);
+	}
+
+	public static void NoErrors()
+	{
+		Assert.Empty(Engine.Errors);
+	}
+}
