@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using Sdkbox;
 
 /// <summary>Scene 1 as the Unity scene would hold it: only what the code cannot make by itself.</summary>
 public static class Scene1
@@ -65,5 +66,19 @@ public static class Scene1
 		InApp inApp = Setup.Script<InApp>(Setup.Obj("InApp"));
 		inApp.btn3 = buttons[2];
 		inApp.btn5 = buttons[4];
+
+		// The billing plug-in with the store's products; a paid purchase calls InApp.onSuccess.
+		GameObject iapObj = Setup.Obj("IAP");
+		IAP iap = Setup.Script<IAP>(iapObj);
+		iap.products.Add(new Product("gummy", "syvador.candy.making.gummy"));
+		iap.products.Add(new Product("pretzels", "syvador.candy.making.pretzels"));
+		iap.products.Add(new Product("allreset", "syvador.candy.making.allreset"));
+		iap.products.Add(new Product("test", "android.test.purchased"));
+		iap.onSuccess = inApp.onSuccess;
+
+		// The store's buttons buy a product by its name.
+		Setup.UIButton(Setup.Obj("buy gummy", 0f, 1.5f, 0f, canvas2), iapObj, "purchase", "gummy");
+		Setup.UIButton(Setup.Obj("buy pretzels", 0f, 0f, 0f, canvas2), iapObj, "purchase", "pretzels");
+		Setup.UIButton(Setup.Obj("buy all", 0f, -1.5f, 0f, canvas2), iapObj, "purchase", "allreset");
 	}
 }

@@ -5,146 +5,146 @@ public static class Scene2
 {
 	public static void Build()
 	{
-		global::Setup.Sound();
-		GameObject level = global::Setup.Obj("s1_candy");
+		Setup.Sound();
+		GameObject level = Setup.Obj("s1_candy");
 		s1_candy s1 = level.AddComponent<s1_candy>();
 
 		// The colour shelf: each front is a UI Button (the pick, locked until the pot has landed) and
 		// a pointer-down caller (the second press on the picked colour starts the bottle drag; it
 		// outlives the Button that the pick destroys).
-		GameObject canvas = global::Setup.Obj("Canvas");
-		GameObject mainimg = global::Setup.Obj("mainimg", 0f, 8f, 1f, canvas);
+		GameObject canvas = Setup.Obj("Canvas");
+		GameObject mainimg = Setup.Obj("mainimg", 0f, 8f, 1f, canvas);
 		for (int i = 1; i < 7; i++)
 		{
-			GameObject front = global::Setup.Obj("front" + i, -3.5f + i, 2.5f, 0f, mainimg);
-			global::Setup.UIButton(front, level, "selBottle", i, false);
-			global::Setup.OnPress(front, level, "selBottle", i);
+			GameObject front = Setup.Obj("front" + i, -3.5f + i, 2.5f, 0f, mainimg);
+			Setup.UIButton(front, level, "selBottle", i, false);
+			Setup.OnPress(front, level, "selBottle", i);
 		}
 
-		// The pot drops in from above; its sprite-bound drop target sits at world z 0 (the dragged
+		// The pot bounces in from the left; its sprite-bound drop target sits at world z 0 (the dragged
 		// bottle is held at z 0), the stirring trigger over its mouth. The bottle appears only when
 		// dragged; a miss parks it at dummyBottle.
-		GameObject pot = global::Setup.Obj("pot", 0f, 8f, 1f);
-		global::Setup.Obj("actualBottle", 1.2f, 0.8f, -1f, pot).GetComponent<SpriteRenderer>().size = new Vector2(2f, 1.8f);
-		global::Setup.Obj("newBottle", 1.51f, 0.47f, 0f, pot).GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
-		global::Setup.Obj("dummyBottle", 2.3f, -3.4f, 0f);
-		GameObject potCol = global::Setup.Obj("potCol", 0f, 0.3f, 0f, pot);
-		global::Setup.Box(potCol, 2.4f, 0.6f, true);
-		global::Setup.Body(potCol);
-		global::Setup.Script<CollisionScript>(potCol);
+		GameObject pot = Setup.Obj("pot", -7f, -1.35f, 1f);
+		Setup.Obj("actualBottle", 1.2f, 0.8f, -1f, pot).GetComponent<SpriteRenderer>().size = new Vector2(2f, 1.8f);
+		Setup.Obj("newBottle", 1.51f, 0.47f, 0f, pot).GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
+		Setup.Obj("dummyBottle", 2.3f, -3.4f, 0f);
+		GameObject potCol = Setup.Obj("potCol", 0f, 0.3f, 0f, pot);
+		Setup.Box(potCol, 2.4f, 0.6f, true);
+		Setup.Body(potCol);
+		Setup.Script<CollisionScript>(potCol);
 
 		// The two popups; pop up2 holds the sugar scale (ing1), the glucose jar (ing2) and the
 		// mixing bowl (ing3).
-		GameObject popUp1 = global::Setup.Obj("pop up1", 8f, 0f, 1f);
-		Small(Tap(global::Setup.Obj("popNext", 0f, -3f, 0f, popUp1), level, "tapPop"));
-		GameObject popUp2 = global::Setup.Obj("pop up2", -8f, 0f, 1f);
-		s1.ing1 = global::Setup.Obj("ing1", 0f, 0f, 0f, popUp2);
-		s1.ing2 = global::Setup.Obj("ing2", 0f, 0f, 0f, popUp2, false);
-		s1.ing3 = global::Setup.Obj("ing3", 0f, 0f, 0f, popUp2, false);
-		Small(Tap(global::Setup.Obj("bottle", -0.5f, 0.5f, 0f, s1.ing1), level, "tapBottle"));
-		s1.weightMesh = global::Setup.Obj("weight", 0f, -2f, 0f, s1.ing1).GetComponent<tk2dTextMesh>();
-		Small(Tap(global::Setup.Obj("glucojar", -0.5f, 0.5f, 0f, s1.ing2), level, "tapGlucoJar"));
+		GameObject popUp1 = Setup.Obj("pop up1", 8f, 0f, 1f);
+		Small(Tap(Setup.Obj("popNext", 0f, -3f, 0f, popUp1), level, "tapPop"));
+		GameObject popUp2 = Setup.Obj("pop up2", -8f, 0f, 1f);
+		s1.ing1 = Setup.Obj("ing1", 0f, 0f, 0f, popUp2);
+		s1.ing2 = Setup.Obj("ing2", 0f, 0f, 0f, popUp2, false);
+		s1.ing3 = Setup.Obj("ing3", 0f, 0f, 0f, popUp2, false);
+		Small(Tap(Setup.Obj("bottle", -0.5f, 0.5f, 0f, s1.ing1), level, "tapBottle"));
+		s1.weightMesh = Setup.Obj("weight", 0f, -2f, 0f, s1.ing1).GetComponent<tk2dTextMesh>();
+		Small(Tap(Setup.Obj("glucojar", -0.5f, 0.5f, 0f, s1.ing2), level, "tapGlucoJar"));
 		// The glucose fill grows from empty (a sliced sprite) until it passes 0.28.
-		global::Setup.Obj("glucofill", 0f, -1.5f, 0f, s1.ing2).GetComponent<SpriteRenderer>().size = new Vector2(2.67f, 0f);
-		Small(Tap(global::Setup.Obj("bowl", -0.5f, 0.5f, 0f, s1.ing3), level, "tapBowl"));
-		Tap(global::Setup.Obj("bowlBtn", -0.022f, -1.8f, 1f, s1.ing3), level, "pressBowlBtn");
-		global::Setup.Script<Arrw>(global::Setup.Obj("pointer2", 0.8f, -1.8f, 0f, s1.ing3), false);
+		Setup.Obj("glucofill", 0f, -1.5f, 0f, s1.ing2).GetComponent<SpriteRenderer>().size = new Vector2(2.67f, 0f);
+		Small(Tap(Setup.Obj("bowl", -0.5f, 0.5f, 0f, s1.ing3), level, "tapBowl"));
+		Tap(Setup.Obj("bowlBtn", -0.022f, -1.8f, 1f, s1.ing3), level, "pressBowlBtn");
+		Setup.Script<Arrw>(Setup.Obj("pointer2", 0.8f, -1.8f, 0f, s1.ing3), false);
 
 		// Lemon and glucose wait above the pot on ings2; the glucose drag (added later) snaps only
 		// inside the pot's box, so it starts outside it.
-		GameObject ings2 = global::Setup.Obj("ings2", 0f, 8f, 1f);
-		Tap(global::Setup.Obj("lemon", -1f, 0f, 0f, ings2), level, "tapLemon");
-		Tap(global::Setup.Obj("glucose", 1f, 0f, 0f, ings2), level, "tapGluco");
+		GameObject ings2 = Setup.Obj("ings2", 0f, 8f, 1f);
+		Tap(Setup.Obj("lemon", -1f, 0f, 0f, ings2), level, "tapLemon");
+		Tap(Setup.Obj("glucose", 1f, 0f, 0f, ings2), level, "tapGluco");
 
 		// The stove switch; the robot arm waits above the screen, its hand (collider on, drag off
 		// until dragArm) carrying the stirring collider armCol; mixxer turns while stirring.
-		Tap(global::Setup.Obj("switch", 2f, -3.5f, 0f), level, "tapStoveBtn");
-		GameObject rb1 = global::Setup.Obj("rb1", -1.74f, 11f, 1f);
-		GameObject hand = global::Setup.Obj("hand", 1.74f, -1.6f, 0f, rb1);
-		global::Setup.Box(hand);
-		global::Setup.Script<arm_drag>(hand, false);
-		global::Setup.Box(global::Setup.Obj("armCol", 0f, -0.8f, 0f, hand), 0.6f, 0.6f, false, false);
-		global::Setup.Script<arm_rotation>(global::Setup.Obj("mixxer", 0f, -0.8f, 0f, hand), false);
+		Tap(Setup.Obj("switch", 2f, -3.5f, 0f), level, "tapStoveBtn");
+		GameObject rb1 = Setup.Obj("rb1", -1.74f, 11f, 1f);
+		GameObject hand = Setup.Obj("hand", 1.74f, -1.6f, 0f, rb1);
+		Setup.Box(hand);
+		Setup.Script<arm_drag>(hand, false);
+		Setup.Box(Setup.Obj("armCol", 0f, -0.8f, 0f, hand), 0.6f, 0.6f, false, false);
+		Setup.Script<arm_rotation>(Setup.Obj("mixxer", 0f, -0.8f, 0f, hand), false);
 
 		// The shape carousel: one shape a page, 5 units apart; each shape passes its number.
-		s1.candyRingObjs = global::Setup.Obj("candyRingObjs", 0f, 0f, 0f, null, false);
-		GameObject objs = global::Setup.Obj("Objs", 8f, 0f, 1f, s1.candyRingObjs);
+		s1.candyRingObjs = Setup.Obj("candyRingObjs", 0f, 0f, 0f, null, false);
+		GameObject objs = Setup.Obj("Objs", 8f, 0f, 1f, s1.candyRingObjs);
 		for (int i = 1; i < 7; i++)
 		{
-			global::Setup.Button(global::Setup.Obj("shape" + i, (i - 1) * 5f, 0f, 0f, objs), level, "selectCandyRing", i);
+			Setup.Button(Setup.Obj("shape" + i, (i - 1) * 5f, 0f, 0f, objs), level, "selectCandyRing", i);
 		}
-		Small(Tap(global::Setup.Obj("NextBtn", 2.3f, -3f, 0f), level, "NextBtn", true));
-		Small(Tap(global::Setup.Obj("BackBtn", -2.3f, -3f, 0f), level, "BackBtn"));
+		Small(Tap(Setup.Obj("NextBtn", 2.3f, -3f, 0f), level, "NextBtn", true));
+		Small(Tap(Setup.Obj("BackBtn", -2.3f, -3f, 0f), level, "BackBtn"));
 
 		// The pipe comes down from above; its drag (and collider) is switched on by dragPipe, and
 		// its nozzle collider mainCol fills the mould it is held over.
-		GameObject pipe = global::Setup.Obj("mixturePipe", 0f, 11f, 1f);
-		global::Setup.Box(pipe, 1f, 4f, false, false);
-		global::Setup.Script<pipe_drag>(pipe, false);
-		global::Setup.Box(global::Setup.Obj("mainCol", 0f, -2.5f, 0f, pipe), 0.5f, 0.5f);
+		GameObject pipe = Setup.Obj("mixturePipe", 0f, 11f, 1f);
+		Setup.Box(pipe, 1f, 4f, false, false);
+		Setup.Script<pipe_drag>(pipe, false);
+		Setup.Box(Setup.Obj("mainCol", 0f, -2.5f, 0f, pipe), 0.5f, 0.5f);
 
 		// The tray comes up from below with four moulds col1..col4 (triggers with rigidbodies; each
 		// holds its candy at scale 0 as child 0, and later takes a ring in turn), the rings on the
 		// tray (tapped at the end, passing their number) and molds, which keeps the filled candies.
-		GameObject tray = global::Setup.Obj("tray", 0f, -8f, 1f);
+		GameObject tray = Setup.Obj("tray", 0f, -8f, 1f);
 		tray.GetComponent<SpriteRenderer>().sortingOrder = 9;
-		global::Setup.Box(tray, 4f, 2.4f, false, false);
-		global::Setup.Script<s1_drag>(tray, false);
-		global::Setup.Obj("molds", 0f, 0f, 0f, tray);
+		Setup.Box(tray, 4f, 2.4f, false, false);
+		Setup.Script<s1_drag>(tray, false);
+		Setup.Obj("molds", 0f, 0f, 0f, tray);
 		for (int i = 1; i < 5; i++)
 		{
 			float x = i % 2 == 1 ? -1f : 1f;
 			float y = i < 3 ? 0.5f : -0.5f;
-			GameObject col = global::Setup.Obj("col" + i, x, y, 0f, tray);
+			GameObject col = Setup.Obj("col" + i, x, y, 0f, tray);
 			// Deep boxes, so both the pipe's nozzle (z 1) and a dragged ring (z 0) reach them.
-			global::Setup.Box(col, 1f, 1f, true).size = new Vector3(1f, 1f, 4f);
-			global::Setup.Body(col);
-			global::Setup.Script<CollisionScript>(col);
-			GameObject candy = global::Setup.Obj("candy" + i, 0f, 0f, 0f, col);
+			Setup.Box(col, 1f, 1f, true).size = new Vector3(1f, 1f, 4f);
+			Setup.Body(col);
+			Setup.Script<CollisionScript>(col);
+			GameObject candy = Setup.Obj("candy" + i, 0f, 0f, 0f, col);
 			candy.transform.localScale = new Vector3(0f, 0f, 1f);
 			candy.GetComponent<SpriteRenderer>().sortingOrder = 9;
-			GameObject ring = global::Setup.Obj("ring_" + i, x, y, 0f, tray);
+			GameObject ring = Setup.Obj("ring_" + i, x, y, 0f, tray);
 			ring.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
 			ring.GetComponent<SpriteRenderer>().sortingOrder = i < 3 ? 11 : 12;
-			global::Setup.Button(ring, level, "tapOnTrayCandy", i, false);
+			Setup.Button(ring, level, "tapOnTrayCandy", i, false);
 		}
 
 		// The ring carousel: two pages of three rings, 6 units apart; every ring drags (s1_drag,
 		// tag "rings") and goes back if not dropped on the next free mould.
-		GameObject ringObjs = global::Setup.Obj("ringObjs", -8f, 1.96f, 1f);
+		GameObject ringObjs = Setup.Obj("ringObjs", -16f, 1.96f, 1f);
 		for (int i = 1; i < 7; i++)
 		{
-			GameObject ring = global::Setup.Obj("ring" + i, (i - 1) % 3 * 1.8f - 1.8f + (i > 3 ? 6f : 0f), 0f, 0f, ringObjs);
+			GameObject ring = Setup.Obj("ring" + i, (i - 1) % 3 * 1.8f - 1.8f + (i > 3 ? 6f : 0f), 0f, 0f, ringObjs);
 			ring.tag = "rings";
 			ring.transform.localScale = new Vector3(0.25f, 0.25f, 1f);
-			global::Setup.Box(ring, 4f, 4f);
-			global::Setup.Script<s1_drag>(ring);
+			Setup.Box(ring, 4f, 4f);
+			Setup.Script<s1_drag>(ring);
 		}
-		Small(Tap(global::Setup.Obj("nextBtn", 2.3f, 0.3f, 0f), level, "nextBtn", true));
-		Small(Tap(global::Setup.Obj("backBtn", -2.3f, 0.3f, 0f), level, "backBtn"));
+		Small(Tap(Setup.Obj("nextBtn", 2.3f, 0.3f, 0f), level, "nextBtn", true));
+		Small(Tap(Setup.Obj("backBtn", -2.3f, 0.3f, 0f), level, "backBtn"));
 
 		// The fridge, and the four served candies (the newCandies slots) that the chosen one leaves
 		// for the middle of the screen.
-		Small(Tap(global::Setup.Obj("fridge", 0.2f, 1.4f, 1f), level, "tapFridge"));
+		Small(Tap(Setup.Obj("fridge", 0.2f, 1.4f, 1f), level, "tapFridge"));
 		for (int i = 1; i < 5; i++)
 		{
-			GameObject candy = global::Setup.Obj("readyCandy" + i, i % 2 == 1 ? -1f : 1f, i < 3 ? -1.87f : -2.87f, 0f);
+			GameObject candy = Setup.Obj("readyCandy" + i, i % 2 == 1 ? -1f : 1f, i < 3 ? -1.87f : -2.87f, 0f);
 			candy.transform.localScale = new Vector3(0f, 0f, 1f);
 			s1.newCandies[i - 1] = candy;
 		}
 
 		// The bite mask template (its collider goes after a second) and the end buttons, hidden
 		// until the candy is eaten, with their wobbles switched on later.
-		global::Setup.Box(global::Setup.Obj("DepthMask", 0f, 0f, 0f), 0.6f, 0.6f);
-		global::Setup.Script<ButtonEffect>(Small(Tap(global::Setup.Obj("home", -2f, -3.5f, 0f), level, "home", true)), false);
-		global::Setup.Script<ButtonEffect>(Small(Tap(global::Setup.Obj("replay", 0f, -3.5f, 0f), level, "replay", true)), false);
-		global::Setup.Script<LeftArrowEffect>(Small(Tap(global::Setup.Obj("next", 2f, -3.5f, 0f), level, "next", true)), false);
+		Setup.Box(Setup.Obj("DepthMask", 0f, 0f, 0f), 0.6f, 0.6f);
+		Setup.Script<ButtonEffect>(Small(Tap(Setup.Obj("home", -2f, -3.5f, 0f), level, "home", true)), false);
+		Setup.Script<ButtonEffect>(Small(Tap(Setup.Obj("replay", 0f, -3.5f, 0f), level, "replay", true)), false);
+		Setup.Script<LeftArrowEffect>(Small(Tap(Setup.Obj("next", 2f, -3.5f, 0f), level, "next", true)), false);
 	}
 
 	/// <summary>A tk2dButton that sends message to the level script, disabled unless said otherwise.</summary>
 	static GameObject Tap(GameObject go, GameObject level, string message, bool enabled = false)
 	{
-		global::Setup.Button(go, level, message, null, enabled);
+		Setup.Button(go, level, message, null, enabled);
 		return go;
 	}
 

@@ -19,7 +19,8 @@ public static class Scene3
 			global::Setup.OnPress(front, level, "selBottle", i);
 		}
 		// The drop target: its sprite bounds at z 0 hold the dragged bottle; a miss parks it at dummyBottle.
-		GameObject pot = global::Setup.Obj("pot", 0f, 8f, 1f);
+		// The pot drops in from just above the screen, below the parked pipe's mouth (y 7.8).
+		GameObject pot = global::Setup.Obj("pot", 0f, 6f, 1f);
 		GameObject actualBottle = global::Setup.Obj("actualBottle", 0f, 0.75f, -1f, pot);
 		actualBottle.GetComponent<SpriteRenderer>().size = new Vector2(2f, 1.6f);
 		global::Setup.Obj("dummyBottle", 2.3f, -3.4f, 0f);
@@ -36,7 +37,6 @@ public static class Scene3
 		s2.weightMesh = global::Setup.Obj("weight", 1f, -2f, 0f, s2.ing2).GetComponent<tk2dTextMesh>();
 		Small(Tap(global::Setup.Obj("glucojar", -1f, 1f, 0f, s2.ing4), level, "tapGlucoJar2"));
 		global::Setup.Obj("glucofill", 1f, -1f, 0f, s2.ing4).GetComponent<SpriteRenderer>().size = new Vector2(2.67f, 0f);
-		global::Setup.Obj("liquid", -1f, 1f, 0f, s2.ing4).GetComponent<SpriteRenderer>().size = new Vector2(2.67f, 1.95f);
 		Small(Tap(global::Setup.Obj("bowl", -1f, 1f, 0f, s2.ing3), level, "tapBowl"));
 		Tap(global::Setup.Obj("bowlBtn", -0.022f, -0.5f, 0f, s2.ing3), level, "pressBowlBtn");
 		global::Setup.Script<Arrw>(global::Setup.Obj("pointer2", 0.5f, -0.5f, 0f), false);
@@ -47,14 +47,14 @@ public static class Scene3
 		global::Setup.Script<pipe_drag>(pipe, false);
 		global::Setup.Box(global::Setup.Obj("mainCol", 0f, -3.2f, 0f, pipe), 0.5f, 0.5f, true);
 		global::Setup.Box(global::Setup.Obj("pipCol", 0f, -3.2f, 0f, pipe), 0.5f, 0.5f, true);
-		// The pot's trigger takes the pass-1 pour and the stirs; the jar's takes the pass-2 pour.
-		GameObject potCol = global::Setup.Obj("potCol", 0f, 0.5f, -1f, pot);
-		global::Setup.Box(potCol, 2f, 1f, true).size = new Vector3(2f, 1f, 4f);
+		// The pot's trigger takes the pass-1 pour and the stirs, the jar's the pass-2 pour; all these colliders sit at z 1.
+		GameObject potCol = global::Setup.Obj("potCol", 0f, 0.5f, 0f, pot);
+		global::Setup.Box(potCol, 2f, 1f, true);
 		global::Setup.Body(potCol);
 		global::Setup.Script<CollisionScript>(potCol);
 		GameObject jar = global::Setup.Obj("jar back", -8f, -1.5f, 1f);
-		GameObject jarCol = global::Setup.Obj("jarCol", 0f, 1.2f, -1f, jar);
-		global::Setup.Box(jarCol, 1.5f, 1f, true, false).size = new Vector3(1.5f, 1f, 4f);
+		GameObject jarCol = global::Setup.Obj("jarCol", 0f, 1.2f, 0f, jar);
+		global::Setup.Box(jarCol, 1.5f, 1f, true, false);
 		global::Setup.Body(jarCol);
 		global::Setup.Script<CollisionScript>(jarCol);
 		global::Setup.Obj("liquid in jar", 0f, 0f, 0f, jar).GetComponent<SpriteRenderer>().size = new Vector2(2.68f, 0f);

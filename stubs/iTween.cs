@@ -3,7 +3,8 @@
 // oncompletetarget. Unset axes keep their value; defaults are 1 s and easeOutExpo. The tween reads its start
 // values when it first runs (the frame after the call, after its delay); a new move/scale/rotate on an object
 // replaces the one of the same kind that is running there, as iTween does. oncomplete is sent by name with
-// SendMessage to oncompletetarget (default: the tweened object) once at the end, never for loops.
+// SendMessage to oncompletetarget (default: the tweened object) once at the end, or, for loops, at the end of
+// every loop (each way for pingPong), as iTween does.
 // A tween on an inactive object waits; one on a destroyed object stops quietly.
 using System.Collections;
 using System.Collections.Generic;
@@ -130,6 +131,7 @@ public static class iTween
 			}
 			r.elapsed = System.Math.Max(0.0, r.elapsed - r.time);
 			if (r.loop == LoopType.pingPong) r.back = !r.back;
+			Complete(r);
 		}
 		float u = (float)(r.elapsed / r.time);
 		float k = Ease(r.ease, r.back ? 1f - u : u);

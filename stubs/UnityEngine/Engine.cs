@@ -53,13 +53,16 @@ namespace UnityEngine
 		/// <summary>Where Resources.Load finds its placeholders: the Resources folder of the checkout.</summary>
 		public static string ResourcesFolder = FindResources();
 
-		static string FindResources()
+		static string FindResources([System.Runtime.CompilerServices.CallerFilePath] string source = "")
 		{
-			for (DirectoryInfo d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
+			foreach (string start in new[] { AppContext.BaseDirectory, Directory.GetCurrentDirectory(), Path.GetDirectoryName(source) })
 			{
-				if (Directory.Exists(Path.Combine(d.FullName, "Resources")) && File.Exists(Path.Combine(d.FullName, "stubs", "Stubs.csproj")))
+				for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)
 				{
-					return Path.Combine(d.FullName, "Resources");
+					if (Directory.Exists(Path.Combine(d.FullName, "Resources")) && File.Exists(Path.Combine(d.FullName, "stubs", "Stubs.csproj")))
+					{
+						return Path.Combine(d.FullName, "Resources");
+					}
 				}
 			}
 			return Path.Combine(Directory.GetCurrentDirectory(), "Resources");
