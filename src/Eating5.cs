@@ -1,17 +1,17 @@
 using UnityEngine;
 
 /// <summary>
-/// Added to "bg" when the toppings are done: every tap is a bite at the pointer, and s5_Pretzels
-/// decides in AddMask whether it lands on the pretzel.
+/// Eating for sector five, added to "bg" once the toppings are on: every tap is offered to the level
+/// as a bite at its world point; AddMask keeps only the taps on the pretzel and counts them.
 /// </summary>
 public class Eating5 : MonoBehaviour
 {
-	void Update ()
+	private void Update()
 	{
-		if (Input.GetMouseButtonDown (0))
+		if (Input.GetMouseButtonDown(0))
 		{
-			Vector3 bite = Camera.main.ScreenToWorldPoint (Input.mousePosition);
-			GameObject.Find ("s5_Pretzels").GetComponent<s5_Pretzels> ().AddMask (bite.x, bite.y);
+			Vector3 vector = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			GameObject.Find("s5_Pretzels").GetComponent<s5_Pretzels>().AddMask(vector.x, vector.y);
 		}
 	}
 }
