@@ -106,6 +106,14 @@ public static class Commands
 			Behaviour b = c as Behaviour;
 			Collider col = c as Collider;
 			text += "\n  " + c.GetType().Name + (b != null ? (b.enabled ? " (enabled)" : " (disabled)") : col != null ? (col.enabled ? " (enabled)" : " (disabled)") : "");
+			if (c is UnityEngine.UI.Button button)
+			{
+				text += button.interactable ? " interactable" : " not interactable";
+			}
+			if (c is AudioSource audio)
+			{
+				text += " clip " + (audio.clip == null ? "none" : audio.clip.name) + (audio.isPlaying ? ", playing" : ", stopped");
+			}
 		}
 		return text;
 	}
