@@ -21,9 +21,10 @@ public static class Scene5
 			Setup.Box(peanut, 0.4f, 0.4f, false, i == 1);
 		}
 
-		// The robot arm hangs above the screen. Depth keeps the hand's own box (z -3..-1 about the
-		// hand) out of potCol (z 0.2..0.8) in the first two rounds; the third round's box (z -2..2)
-		// and armCol's (z -2..2) reach it. In x, y potCol lies below the peanuts in pot2.
+		// The robot arm hangs above the screen; the hand stays at z 1 while dragged. Depth keeps the
+		// hand's own box (z -2..0, as the level's round-2 box) out of potCol (z 0.2..0.8) in the first
+		// two rounds; the third round's box (z -1..3) and armCol's (z -1..3) reach it. In x, y potCol
+		// lies below the peanuts in pot2, so crushing does not stir.
 		GameObject rb1 = Setup.Obj("rb1", -1.74f, 11f, 1f);
 		GameObject hand = Setup.Obj("hand", 2.63f, -3.47f, 0f, rb1);
 		BoxCollider handBox = Setup.Box(hand, 1f, 1f, false, false);

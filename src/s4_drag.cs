@@ -1,4 +1,3 @@
-using System;
 using DG.Tweening;
 using UnityEngine;
 
@@ -18,12 +17,6 @@ public class s4_drag : MonoBehaviour
 
 	public int sort_ord;
 
-	public event Action ActionDownEvent;
-
-	public event Action ActionMoveEvent;
-
-	public event Action ActionUpEvent;
-
 	private void Start()
 	{
 		// The script is added once the object has arrived, so this is its resting place.
@@ -38,10 +31,6 @@ public class s4_drag : MonoBehaviour
 		// Every object here is pulsing when it gets this script; the pulse waits while it is held.
 		base.gameObject.transform.DOPause();
 		base.gameObject.GetComponent<SpriteRenderer>().sortingOrder = 60;
-		if (this.ActionDownEvent != null)
-		{
-			this.ActionDownEvent();
-		}
 	}
 
 	private void OnMouseDrag()
@@ -135,10 +124,6 @@ public class s4_drag : MonoBehaviour
 			SoundManager.instance.PlayEffect(SoundManager.instance.arrayRandomSounds[UnityEngine.Random.Range(0, SoundManager.instance.arrayRandomSounds.Length)]);
 			GameObject.Find("s4_ChocolateBar").GetComponent<s4_ChocolateBar>().barPieceDip(base.gameObject);
 		}
-		if (this.ActionMoveEvent != null)
-		{
-			this.ActionMoveEvent();
-		}
 	}
 
 	private void OnMouseUp()
@@ -147,9 +132,5 @@ public class s4_drag : MonoBehaviour
 		base.gameObject.transform.DORestart();
 		base.gameObject.GetComponent<SpriteRenderer>().sortingOrder = sort_ord;
 		base.gameObject.transform.localPosition = pos;
-		if (this.ActionUpEvent != null)
-		{
-			this.ActionUpEvent();
-		}
 	}
 }

@@ -26,12 +26,10 @@ public class Level3Tests
 		}
 	}
 
-	// The level is reached from the menu, whose ads manager (scene 0) the level's end uses.
+	// The level is reached from the menu and the store, whose ads manager (scene 0) the level's end uses.
 	static void UpTo(params string[][] steps)
 	{
-		Play.Boot(0);
-		Play.Do("wait 0.1");
-		Engine.LoadScene(4);
+		Play.Bought("buy gummy", "button3");
 		foreach (string[] step in steps)
 		{
 			Play.Do(step);

@@ -111,6 +111,8 @@ public class Level4Tests
 		Stir(16);
 		Play.Do("wait 4");
 		Play.Do(Tray);
+		// The hand's box stayed clear of the pot in the first two rounds: the chocolate is not begun.
+		Assert.Equal(0f, Play.Find("potlayer").GetComponent<SpriteRenderer>().color.a);
 		Assert.Equal(1, GameManager.Instance.knifeCount);
 		// The second mark is not live yet: the knife goes back to its place.
 		Play.Do("drag knife 1 1.77", "wait 1");

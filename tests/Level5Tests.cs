@@ -66,7 +66,7 @@ public class Level5Tests
 	[Fact]
 	public void TheWholeLevelPlaysToTheEndAndAgainOnReplay()
 	{
-		Play.Boot(6);
+		Play.Bought("buy pretzels", "button5");
 		Level();
 		AtTheEnd();
 		Play.Do("tap replay", "wait 0.1");
@@ -82,7 +82,7 @@ public class Level5Tests
 	[Fact]
 	public void TheDoughAndTheOilNeedTheirPasses()
 	{
-		Play.Boot(6);
+		Play.Bought("buy pretzels", "button5");
 		Play.Do(Sugar);
 		Play.Do(Yeast);
 		Play.Do(Flour);
@@ -117,7 +117,7 @@ public class Level5Tests
 	[Fact]
 	public void EachArmIsSetOnce()
 	{
-		Play.Boot(6);
+		Play.Bought("buy pretzels", "button5");
 		Play.Do(Sugar);
 		Play.Do(Yeast);
 		Play.Do(Flour);
@@ -148,7 +148,7 @@ public class Level5Tests
 	[Fact]
 	public void AMissedDropReturns()
 	{
-		Play.Boot(6);
+		Play.Bought("buy pretzels", "button5");
 		Play.Do(Sugar);
 		Vector3 shelf = Play.Find("item1").transform.localPosition;
 		Play.Do("drag item1 1.5 1.5", "wait 1");

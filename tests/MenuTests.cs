@@ -75,7 +75,8 @@ public class MenuTests
 			Play.Do("wait 1");
 			GameObject music = Play.Find("BgSound");
 			Assert.True(music.GetComponent<AudioSource>().isPlaying);
-			Play.Do("tap play", "wait 1", "tap home", "wait 1");
+			Play.Do("wait 3", "tap play", "wait 1", "tap home", "wait 1");
+			Assert.Contains("Scene 1 loaded", Engine.Lines);
 			Assert.Equal(0, Engine.CurrentScene);
 			Assert.True(music == Play.Find("BgSound"));
 			Assert.True(music.GetComponent<AudioSource>().isPlaying);
@@ -131,7 +132,7 @@ public class MenuTests
 		{
 			Play.Boot(0);
 			PlayerPrefs.SetInt("LEVEL_2_LOCKED", 1);
-			Play.Do("tap play", "wait 0.1");
+			Play.Do("wait 3", "tap play", "wait 0.1");
 			Assert.Equal(0f, CoverAlpha(2));
 			Assert.Equal(1f, CoverAlpha(4));
 			Assert.False(Play.Find("button4").GetComponent<Button>().enabled);
@@ -169,7 +170,7 @@ public class MenuTests
 		public void TheBackKeyReturnsToTheMenuOnlyOnceLoadingIsOver()
 		{
 			Play.Boot(0);
-			Play.Do("tap play", "key escape");
+			Play.Do("wait 3", "tap play", "key escape");
 			Assert.Equal(1, Engine.CurrentScene);
 			Play.Do("wait 4", "key escape");
 			Assert.Equal(0, Engine.CurrentScene);
@@ -257,7 +258,7 @@ public class MenuTests
 			Assert.Equal("1234567", Advertisement.GameId);
 			Assert.Equal(1, Chartboost.CacheCalls);
 			// Back at the menu, the scene's new manager (banner at the bottom) has another package.
-			Play.Do("tap play", "tap home");
+			Play.Do("wait 3", "tap play", "tap home");
 			Play.Find("TsAdsManager").GetComponent<TsAdsManager>().GooglePackage = "another.package";
 			Play.Do("wait 3", "tap rate us");
 			Assert.Same(banner, TsAdsManager.banner);

@@ -36,6 +36,18 @@ public static class Play
 		Engine.LoadScene(scene);
 	}
 
+	/// <summary>
+	/// Into a paid level the way a player gets there: the menu, the level select, the store, a
+	/// purchase this test pays for, then the level's button.
+	/// </summary>
+	public static void Bought(string buyButton, string levelButton)
+	{
+		Boot(0);
+		Do("wait 3", "tap play", "wait 4");
+		Sdkbox.IAP.PayForTests(true);
+		Do("tap " + levelButton, "tap " + buyButton, "wait 4", "tap " + levelButton);
+	}
+
 	/// <summary>Runs player commands, one a line, as typed at the player's prompt.</summary>
 	public static void Do(params string[] lines)
 	{

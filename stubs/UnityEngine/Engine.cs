@@ -476,11 +476,12 @@ namespace UnityEngine
 			Input.pointer = camera.WorldToScreenPoint(new Vector3(world.x, world.y, 0f));
 		}
 
-		/// <summary>Puts the pointer on the object and presses; runs one frame.</summary>
+		/// <summary>Puts the pointer on the object and presses; runs one frame. An object shrunk to nothing is not hit.</summary>
 		public static void Press(GameObject go)
 		{
 			PointAt(go.transform.position);
-			pressed = go;
+			Vector3 scale = go.transform.lossyScale;
+			pressed = scale.x == 0f || scale.y == 0f ? null : go;
 			pressPending = true;
 			moved = false;
 			Frame();
