@@ -51,7 +51,7 @@ public class Level4Tests
 	[Fact]
 	public void TheWholeLevelPlaysToTheEndAndAgainAfterReplay()
 	{
-		Play.Boot(5);
+		Play.Bought("buy all", "button4");
 		ToTheEnd();
 		Assert.Equal(4, GameManager.Instance.eatCount);
 		Assert.Equal(Vector3.one, Play.Find("home").transform.localScale);
@@ -71,7 +71,7 @@ public class Level4Tests
 	[Fact]
 	public void PeanutsAreCrushedOneByOneInOrder()
 	{
-		Play.Boot(5);
+		Play.Bought("buy all", "button4");
 		Play.Do(Intro);
 		Assert.True(Play.Find("peanut1").GetComponent<BoxCollider>().enabled);
 		Assert.False(Play.Find("peanut2").GetComponent<BoxCollider>().enabled);
@@ -100,7 +100,7 @@ public class Level4Tests
 	[Fact]
 	public void TheKnifeCutsOnlyAtTheNextMark()
 	{
-		Play.Boot(5);
+		Play.Bought("buy all", "button4");
 		Play.Do(Intro);
 		for (int i = 1; i < 9; i++)
 		{
@@ -129,7 +129,7 @@ public class Level4Tests
 	[Fact]
 	public void AMissedDropReturnsAndTheItemStaysDraggable()
 	{
-		Play.Boot(5);
+		Play.Bought("buy all", "button4");
 		Play.Do(Intro);
 		for (int i = 1; i < 9; i++)
 		{

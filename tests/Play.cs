@@ -43,9 +43,9 @@ public static class Play
 	public static void Bought(string buyButton, string levelButton)
 	{
 		Boot(0);
-		Do("wait 3", "tap play", "wait 4");
+		Do("wait 3", "tap play", "wait 8");
 		Sdkbox.IAP.PayForTests(true);
-		Do("tap " + levelButton, "tap " + buyButton, "wait 4", "tap " + levelButton);
+		Do("tap shop", "tap " + buyButton, "wait 4", "tap " + levelButton);
 	}
 
 	/// <summary>Runs player commands, one a line, as typed at the player's prompt.</summary>
