@@ -87,8 +87,6 @@ namespace UnityEngine
 
 		public Transform transform => (Transform)components[0];
 
-		public GameObject gameObject => this;
-
 		public bool activeInHierarchy => activeSelf && (transform.parentTransform == null || transform.parentTransform.gameObject.activeInHierarchy);
 
 		/// <summary>Sees only active objects. A name that no object of this scene ever had is made, at the origin.</summary>
@@ -263,8 +261,6 @@ namespace UnityEngine
 				enabledFlag = value;
 			}
 		}
-
-		public bool isActiveAndEnabled => enabledFlag && gameObject.activeInHierarchy;
 	}
 
 	public class MonoBehaviour : Behaviour
