@@ -14,12 +14,7 @@ public static class Scene2
 		// outlives the Button that the pick destroys).
 		GameObject canvas = Setup.Obj("Canvas");
 		GameObject mainimg = Setup.Obj("mainimg", 0f, 8f, 1f, canvas);
-		for (int i = 1; i < 7; i++)
-		{
-			GameObject front = Setup.Obj("front" + i, -3.5f + i, 2.5f, 0f, mainimg);
-			Setup.UIButton(front, level, "selBottle", i, false);
-			Setup.OnPress(front, level, "selBottle", i);
-		}
+		Setup.Fronts(mainimg, level, 2.5f);
 
 		// The pot bounces in from the left; its sprite-bound drop target sits at world z 0 (the dragged
 		// bottle is held at z 0), the stirring trigger over its mouth. The bottle appears only when

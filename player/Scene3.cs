@@ -12,12 +12,7 @@ public static class Scene3
 		// Flavour list: each front is a UI Button (the pick) and a pointer-down caller (the second press drags the bottle).
 		GameObject canvas = Setup.Obj("Canvas");
 		GameObject mainimg = Setup.Obj("mainimg", 8f, 0.99f, 1f, canvas);
-		for (int i = 1; i < 7; i++)
-		{
-			GameObject front = Setup.Obj("front" + i, -3.5f + i, 0f, 0f, mainimg);
-			Setup.UIButton(front, level, "selBottle", i, false);
-			Setup.OnPress(front, level, "selBottle", i);
-		}
+		Setup.Fronts(mainimg, level, 0f);
 		// The pot drops in from just above the screen (below the parked pipe's mouth at y 7.8). The drop
 		// target is its child's sprite bounds at world z 0 (the dragged bottle is held at z 0); a miss
 		// parks the bottle at dummyBottle.

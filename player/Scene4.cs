@@ -56,12 +56,7 @@ public static class Scene4
 		// drop target over the pot, on the z = 0 plane its bounds are tested on.
 		level.canvas = Setup.Obj("Canvas", 0f, 0f, 0f, null, false);
 		GameObject mainimg = Setup.Obj("mainimg", 0f, -8f, 1f, level.canvas);
-		for (int i = 1; i < 7; i++)
-		{
-			GameObject front = Setup.Obj("front" + i, -2.5f + (i - 1), 0f, 0f, mainimg);
-			Setup.UIButton(front, main, "selBottle", i, false);
-			Setup.OnPress(front, main, "selBottle", i);
-		}
+		Setup.Fronts(mainimg, main, 0f);
 		Setup.Obj("actualBottle", 0f, -0.9f, 0f).GetComponent<SpriteRenderer>().size = new Vector2(2.2f, 1.6f);
 
 		// The ring pager: one mould a page, ten units apart; each ring passes its number.

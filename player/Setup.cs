@@ -72,6 +72,21 @@ public static class Setup
 		return caller;
 	}
 
+	/// <summary>
+	/// The flavour row front1..front6 under parent: each a UI Button (the pick, locked at start) and a
+	/// pointer-down caller (the second press, which starts the bottle drag and outlives the Button
+	/// that the pick destroys), both calling selBottle(n) on the level.
+	/// </summary>
+	public static void Fronts(GameObject parent, GameObject level, float y)
+	{
+		for (int i = 1; i < 7; i++)
+		{
+			GameObject front = Obj("front" + i, -3.5f + i, y, 0f, parent);
+			UIButton(front, level, "selBottle", i, false);
+			OnPress(front, level, "selBottle", i);
+		}
+	}
+
 	/// <summary>The scene's SoundManager with its two sources and a named placeholder clip in every slot.</summary>
 	public static SoundManager Sound()
 	{

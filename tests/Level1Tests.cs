@@ -14,13 +14,7 @@ public class Level1Tests
 	static readonly string[] Rings = { "drag ring1 -1 -1.87", "drag ring2 1 -1.87", "drag ring3 -1 -2.87", "tap nextBtn", "wait 1", "drag ring4 1 -2.87", "wait 3.5" };
 	static readonly string[] Serve = { "drag tray 0 1.5", "wait 1.5", "tap fridge", "wait 4.5", "tap ring_1", "wait 2.5" };
 
-	static void Stir(int times)
-	{
-		for (int i = 0; i < times; i++)
-		{
-			Play.Do("drag hand 0 -0.2");
-		}
-	}
+	static void Stir(int times) => Play.Passes("drag hand 0 -0.2", times);
 
 	static void UpTo(params string[][] steps)
 	{
@@ -41,11 +35,7 @@ public class Level1Tests
 		Play.Do(Rings);
 		Play.Do(Serve);
 		Play.Do("tap bg", "tap bg", "tap bg", "tap bg", "wait 1.5");
-		Assert.Equal(4, GameManager.Instance.eatCount);
-		Assert.Equal(Vector3.one, Play.Find("home").transform.localScale);
-		Assert.Equal(Vector3.one, Play.Find("replay").transform.localScale);
-		Assert.Equal(Vector3.one, Play.Find("next").transform.localScale);
-		Assert.True(Play.Find("next").GetComponent<LeftArrowEffect>().enabled);
+		Play.AtTheEnd();
 		Play.Do("tap next", "wait 0.1");
 		Assert.Equal(1, PlayerPrefs.GetInt("LEVEL_2_LOCKED"));
 		Assert.Equal(1, Engine.CurrentScene);

@@ -50,12 +50,7 @@ public class Level2Tests
 		Play.Do(Stick);
 		Play.Do(Dips);
 		Play.Do(Eat);
-		Assert.Equal(4, GameManager.Instance.eatCount);
-		foreach (string name in new[] { "home", "replay", "next" })
-		{
-			Assert.Equal(Vector3.one, Play.Find(name).transform.localScale);
-		}
-		Assert.True(Play.Find("next").GetComponent<LeftArrowEffect>().enabled);
+		Play.AtTheEnd();
 		Assert.True(Play.Find("home").GetComponent<ButtonEffect>().enabled);
 		Play.Do("tap next", "wait 0.1");
 		Assert.Equal(1, Engine.CurrentScene);

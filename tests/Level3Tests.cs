@@ -18,13 +18,7 @@ public class Level3Tests
 	static readonly string[] Eat = { "drag candybag 0 -1", "wait 3.5", "tap btn", "wait 1.5", "tap machine", "tap machine", "tap machine", "tap machine", "wait 2" };
 
 	// The hand dips the stirrer into the pot; let go, it goes back up.
-	static void Stir(int times)
-	{
-		for (int i = 0; i < times; i++)
-		{
-			Play.Do("drag hand 0 1.35");
-		}
-	}
+	static void Stir(int times) => Play.Passes("drag hand 0 1.35", times);
 
 	// The level is reached from the menu and the store, whose ads manager (scene 0) the level's end uses.
 	static void UpTo(params string[][] steps)
@@ -54,11 +48,7 @@ public class Level3Tests
 	{
 		UpTo();
 		ToTheEnd();
-		Assert.Equal(4, GameManager.Instance.eatCount);
-		Assert.Equal(Vector3.one, Play.Find("home").transform.localScale);
-		Assert.Equal(Vector3.one, Play.Find("replay").transform.localScale);
-		Assert.Equal(Vector3.one, Play.Find("next").transform.localScale);
-		Assert.True(Play.Find("next").GetComponent<LeftArrowEffect>().enabled);
+		Play.AtTheEnd();
 		Play.Do("tap next", "wait 0.1");
 		Assert.Equal(1, PlayerPrefs.GetInt("LEVEL_4_LOCKED"));
 		Assert.Equal(1, Engine.CurrentScene);

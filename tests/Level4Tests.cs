@@ -20,27 +20,33 @@ public class Level4Tests
 		Play.Do(string.Format(CultureInfo.InvariantCulture, "drag hand {0} {1}", p.x, p.y + 0.6f), "wait 1");
 	}
 
-	// The hand dips into the pot; let go, it goes back up.
-	static void Stir(int times)
-	{
-		for (int i = 0; i < times; i++)
-		{
-			Play.Do("drag hand 0 -1.7");
-		}
-	}
-
-	static void ToTheEnd()
+	// The level's start and the eight peanuts crushed.
+	static void Crushed()
 	{
 		Play.Do(Intro);
 		for (int i = 1; i < 9; i++)
 		{
 			Crush(i);
 		}
+	}
+
+	// Up to the knife: the shelf, the first stir and the tray in the fridge.
+	static void UpToTheCuts()
+	{
+		Crushed();
 		Play.Do("wait 7");
 		Play.Do(Shelf);
 		Stir(16);
 		Play.Do("wait 4");
 		Play.Do(Tray);
+	}
+
+	// The hand dips into the pot; let go, it goes back up.
+	static void Stir(int times) => Play.Passes("drag hand 0 -1.7", times);
+
+	static void ToTheEnd()
+	{
+		UpToTheCuts();
 		Play.Do(Cuts);
 		Play.Do(Chocolate);
 		Stir(28);
@@ -53,11 +59,7 @@ public class Level4Tests
 	{
 		Play.Bought("buy all", "button4");
 		ToTheEnd();
-		Assert.Equal(4, GameManager.Instance.eatCount);
-		Assert.Equal(Vector3.one, Play.Find("home").transform.localScale);
-		Assert.Equal(Vector3.one, Play.Find("replay").transform.localScale);
-		Assert.Equal(Vector3.one, Play.Find("next").transform.localScale);
-		Assert.True(Play.Find("next").GetComponent<LeftArrowEffect>().enabled);
+		Play.AtTheEnd();
 		Play.Do("tap replay", "wait 0.1");
 		Assert.Equal(5, Engine.CurrentScene);
 		Assert.Equal(0, GameManager.Instance.eatCount);
@@ -101,16 +103,7 @@ public class Level4Tests
 	public void TheKnifeCutsOnlyAtTheNextMark()
 	{
 		Play.Bought("buy all", "button4");
-		Play.Do(Intro);
-		for (int i = 1; i < 9; i++)
-		{
-			Crush(i);
-		}
-		Play.Do("wait 7");
-		Play.Do(Shelf);
-		Stir(16);
-		Play.Do("wait 4");
-		Play.Do(Tray);
+		UpToTheCuts();
 		// The hand's box stayed clear of the pot in the first two rounds: the chocolate is not begun.
 		Assert.Equal(0f, Play.Find("potlayer").GetComponent<SpriteRenderer>().color.a);
 		Assert.Equal(1, GameManager.Instance.knifeCount);
@@ -130,11 +123,7 @@ public class Level4Tests
 	public void AMissedDropReturnsAndTheItemStaysDraggable()
 	{
 		Play.Bought("buy all", "button4");
-		Play.Do(Intro);
-		for (int i = 1; i < 9; i++)
-		{
-			Crush(i);
-		}
+		Crushed();
 		Play.Do("wait 7", "tap popNext", "wait 3", "tap item1", "wait 3", "tap glucojar", "wait 6");
 		Vector3 rest = Play.Find("item1").transform.position;
 		// Let go beside the shelf, away from the pot: the milk goes back and nothing is poured.

@@ -15,15 +15,6 @@ public class Level5Tests
 	static readonly string[] Toppings = { "wait 3", "drag platebar 0 -1.5", "wait 8", "drag top1 0 -1.5", "wait 3", "drag top2 0 -1.5", "wait 3", "drag top3 0 -1.5", "wait 3" };
 	static readonly string[] Eat = { "tap plate2", "tap plate2", "tap plate2", "tap plate2", "wait 2" };
 
-	/// <summary>Each drag enters the target once; let go, the piece goes back out for the next pass.</summary>
-	static void Passes(string drag, int times)
-	{
-		for (int i = 0; i < times; i++)
-		{
-			Play.Do(drag);
-		}
-	}
-
 	static void Roll()
 	{
 		for (int i = 0; i < 9; i++)
@@ -33,34 +24,36 @@ public class Level5Tests
 		Play.Do("wait 1.5");
 	}
 
-	static void Level()
+	// The ingredients, the first mix and the dough, up to the roll that the arms hold.
+	static void UpToTheArms()
 	{
 		Play.Do(Sugar);
 		Play.Do(Yeast);
 		Play.Do(Flour);
 		Play.Do(Water);
-		Passes("drag hand 0 -1.2", 16);
+		Play.Passes("drag hand 0 -1.2", 16);
 		Play.Do("wait 4");
-		Passes("drag roller 0 -1.72", 14);
+		Play.Passes("drag roller 0 -1.72", 14);
 		Play.Do("wait 1.5");
 		Roll();
+	}
+
+	static void Level()
+	{
+		UpToTheArms();
 		Play.Do(Arms);
-		Passes("drag brush 0 -2.48", 8);
+		Play.Passes("drag brush 0 -2.48", 8);
 		Play.Do(Oven);
-		Passes("drag hand 0 -1.2", 28);
+		Play.Passes("drag hand 0 -1.2", 28);
 		Play.Do(Toppings);
 		Play.Do(Eat);
 	}
 
 	static void AtTheEnd()
 	{
-		Assert.Equal(4, GameManager.Instance.eatCount);
+		Play.AtTheEnd();
 		Assert.NotNull(Play.Find("DepthMask(Clone)"));
 		Assert.Contains("end of scene", Engine.Lines);
-		Assert.Equal(Vector3.one, Play.Find("home").transform.localScale);
-		Assert.Equal(Vector3.one, Play.Find("replay").transform.localScale);
-		Assert.Equal(Vector3.one, Play.Find("next").transform.localScale);
-		Assert.True(Play.Find("next").GetComponent<LeftArrowEffect>().enabled);
 	}
 
 	[Fact]
@@ -87,27 +80,27 @@ public class Level5Tests
 		Play.Do(Yeast);
 		Play.Do(Flour);
 		Play.Do(Water);
-		Passes("drag hand 0 -1.2", 15);
+		Play.Passes("drag hand 0 -1.2", 15);
 		Assert.NotNull(Play.Find("hand").GetComponent<arm_drag>());
-		Passes("drag hand 0 -1.2", 1);
+		Play.Passes("drag hand 0 -1.2", 1);
 		Play.Do("wait 4");
 		// 13 passes grow the dough to full size; only the 14th finishes it.
-		Passes("drag roller 0 -1.72", 13);
+		Play.Passes("drag roller 0 -1.72", 13);
 		Play.Do("wait 1.5");
 		Assert.NotNull(Play.Find("roller").GetComponent<s5_drag>());
 		Assert.False(Play.Find("roll").GetComponent<tk2dButton>().enabled);
-		Passes("drag roller 0 -1.72", 1);
+		Play.Passes("drag roller 0 -1.72", 1);
 		Play.Do("wait 1.5");
 		Assert.Null(Play.Find("roller").GetComponent<s5_drag>());
 		Assert.True(Play.Find("roll").GetComponent<tk2dButton>().enabled);
 		Roll();
 		Play.Do(Arms);
 		// Seven passes make the oil opaque; the eighth hands the brush back to the bowl.
-		Passes("drag brush 0 -2.48", 7);
+		Play.Passes("drag brush 0 -2.48", 7);
 		Play.Do("wait 1");
 		Assert.NotNull(Play.Find("brush").GetComponent<s5_drag>());
 		Assert.Equal(1.54f, Play.Find("oilbowl").transform.localPosition.x, 3);
-		Passes("drag brush 0 -2.48", 1);
+		Play.Passes("drag brush 0 -2.48", 1);
 		Play.Do("wait 1");
 		Assert.Null(Play.Find("brush").GetComponent<s5_drag>());
 		Assert.Equal(6f, Play.Find("oilbowl").transform.localPosition.x, 3);
@@ -118,15 +111,7 @@ public class Level5Tests
 	public void EachArmIsSetOnce()
 	{
 		Play.Bought("buy pretzels", "button5");
-		Play.Do(Sugar);
-		Play.Do(Yeast);
-		Play.Do(Flour);
-		Play.Do(Water);
-		Passes("drag hand 0 -1.2", 16);
-		Play.Do("wait 4");
-		Passes("drag roller 0 -1.72", 14);
-		Play.Do("wait 1.5");
-		Roll();
+		UpToTheArms();
 		// arm2 waits its turn; arm1 is set at the left end of the roll and stays there.
 		Play.Do("drag arm2 2.5 -2.5");
 		Assert.Equal(1, GameManager.Instance.robotArmCount);

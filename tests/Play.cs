@@ -57,6 +57,26 @@ public static class Play
 		}
 	}
 
+	/// <summary>Each drag enters the target once; let go, the piece goes back out for the next pass.</summary>
+	public static void Passes(string drag, int times)
+	{
+		for (int i = 0; i < times; i++)
+		{
+			Do(drag);
+		}
+	}
+
+	/// <summary>A level's end as the player sees it: four bites, then home, replay and next shown, next nudging.</summary>
+	public static void AtTheEnd()
+	{
+		Assert.Equal(4, GameManager.Instance.eatCount);
+		foreach (string name in new[] { "home", "replay", "next" })
+		{
+			Assert.Equal(Vector3.one, Find(name).transform.localScale);
+		}
+		Assert.True(Find("next").GetComponent<LeftArrowEffect>().enabled);
+	}
+
 	public static GameObject Find(string name)
 	{
 		return Engine.FindAny(name);
