@@ -25,10 +25,12 @@ public class Level1Tests
 		}
 	}
 
-	[Fact]
-	public void TheWholeLevelPlaysToTheEnd()
+	static void ToTheEnd()
 	{
-		UpTo(Sugar, Pour, Glucose, Stove);
+		Play.Do(Sugar);
+		Play.Do(Pour);
+		Play.Do(Glucose);
+		Play.Do(Stove);
 		Stir(16);
 		Play.Do(Shape);
 		Play.Do(Moulds);
@@ -36,6 +38,16 @@ public class Level1Tests
 		Play.Do(Serve);
 		Play.Do("tap bg", "tap bg", "tap bg", "tap bg", "wait 1.5");
 		Play.AtTheEnd();
+	}
+
+	[Fact]
+	public void TheWholeLevelPlaysToTheEndAndAgainOnReplay()
+	{
+		Play.Boot(2);
+		ToTheEnd();
+		Play.Do("tap replay", "wait 0.1");
+		Assert.Equal(2, Engine.CurrentScene);
+		ToTheEnd();
 		Play.Do("tap next", "wait 0.1");
 		Assert.Equal(1, PlayerPrefs.GetInt("LEVEL_2_LOCKED"));
 		Assert.Equal(1, Engine.CurrentScene);

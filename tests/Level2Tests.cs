@@ -25,10 +25,9 @@ public class Level2Tests
 		Play.Do("release", "wait 4");
 	}
 
-	/// <summary>Boots scene 3 and plays every step up to the jar fill.</summary>
+	/// <summary>Plays every step up to the jar fill.</summary>
 	static void PlayToJar()
 	{
-		Play.Boot(3);
 		Play.Do(Sugar);
 		Play.Do(Bottle);
 		Play.Do(Glucose);
@@ -42,8 +41,7 @@ public class Level2Tests
 		return go.GetComponent<SpriteRenderer>().color.a;
 	}
 
-	[Fact]
-	public void PlaysThroughToTheEnd()
+	static void ToTheEnd()
 	{
 		PlayToJar();
 		Play.Do(Pipe2);
@@ -52,6 +50,16 @@ public class Level2Tests
 		Play.Do(Eat);
 		Play.AtTheEnd();
 		Assert.True(Play.Find("home").GetComponent<ButtonEffect>().enabled);
+	}
+
+	[Fact]
+	public void PlaysThroughToTheEndAndAgainOnReplay()
+	{
+		Play.Boot(3);
+		ToTheEnd();
+		Play.Do("tap replay", "wait 0.1");
+		Assert.Equal(3, Engine.CurrentScene);
+		ToTheEnd();
 		Play.Do("tap next", "wait 0.1");
 		Assert.Equal(1, Engine.CurrentScene);
 		Assert.Contains("Scene 1 loaded", Engine.Lines);
@@ -86,6 +94,7 @@ public class Level2Tests
 	[Fact]
 	public void JarFillsOnlyWhileThePipeIsInIt()
 	{
+		Play.Boot(3);
 		PlayToJar();
 		SpriteRenderer liquid = Play.Find("liquid in jar").GetComponent<SpriteRenderer>();
 		Play.Do("press water pipe", "move 0 2", "wait 1", "release", "wait 0.1");
@@ -102,6 +111,7 @@ public class Level2Tests
 	[Fact]
 	public void TheStickIsDippedExactlyTwice()
 	{
+		Play.Boot(3);
 		PlayToJar();
 		Play.Do(Pipe2);
 		Play.Do(Stick);
