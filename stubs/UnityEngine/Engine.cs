@@ -290,10 +290,10 @@ namespace UnityEngine
 		}
 
 		/// <summary>SendMessage: every script on the active object, disabled ones too.</summary>
-		internal static bool Send(GameObject go, string name, object arg, bool anyState)
+		internal static bool Send(GameObject go, string name, object arg)
 		{
 			bool received = false;
-			if (go.destroyed || (!anyState && !go.activeInHierarchy))
+			if (go.destroyed || !go.activeInHierarchy)
 			{
 				return false;
 			}
@@ -563,7 +563,7 @@ namespace UnityEngine
 				pressedCollider = null;
 				if (pressed != null && !pressed.destroyed && pressed.activeInHierarchy)
 				{
-					Send(pressed, "OnPointerDown", null, false);
+					Send(pressed, "OnPointerDown", null);
 					pressedCollider = EnabledCollider(pressed);
 					if (pressedCollider != null)
 					{

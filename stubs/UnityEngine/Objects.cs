@@ -186,7 +186,7 @@ namespace UnityEngine
 		/// <summary>Sends to every script on this active object the method of that name, private ones too.</summary>
 		public void SendMessage(string methodName, object value = null)
 		{
-			if (!Engine.Send(this, methodName, value, false))
+			if (!Engine.Send(this, methodName, value))
 			{
 				Engine.Report(new Exception("SendMessage " + methodName + " has no receiver!"));
 			}
