@@ -983,8 +983,8 @@ public class s2_RockCandy : MonoBehaviour
         // stickColored doubles on each dip: 0.5, then 1, then 2. Nothing in this class reads it.
         stickColored = stickColored + stickColored;
         
-        // The new alpha of child 2 is taken from child 1's alpha plus 0.5, not from child 2's own
-        // alpha. The RGB components keep the tint chosen in plateOut.
+        // Child 2's alpha rises by 0.5 on each dip. The RGB components keep the tint chosen in
+        // plateOut.
         stickCheck.transform.GetChild(2).gameObject.GetComponent<SpriteRenderer>().color = new Color(stickCheck.transform.GetChild(2).gameObject.GetComponent<SpriteRenderer>().color.r, stickCheck.transform.GetChild(2).gameObject.GetComponent<SpriteRenderer>().color.g, stickCheck.transform.GetChild(2).gameObject.GetComponent<SpriteRenderer>().color.b, stickCheck.transform.GetChild(2).gameObject.GetComponent<SpriteRenderer>().color.a + 0.5f);
 		// Leaves the stick in the jar for 1.5 s before lifting it.
 		Invoke ("stickRepos", 1.5f);

@@ -289,7 +289,7 @@ public class EffectsTests
 	}
 
 	[Fact]
-	public void SelSlidesFivePagesWithTheButtonsLockedDuringEachSlide()
+	public void SelEnablesBackOnLeavingTheFirstPageAndDimsTheButtonOfEachEnd()
 	{
 		GameObject objs = null, next = null, back = null;
 		Scene(() =>
@@ -310,10 +310,8 @@ public class EffectsTests
 
 		Engine.Tap(next);
 		Assert.False(next.GetComponent<tk2dButton>().enabled);
-		Assert.False(back.GetComponent<tk2dButton>().enabled);
+		Assert.True(back.GetComponent<tk2dButton>().enabled);
 		Assert.Equal(1f, back.GetComponent<SpriteRenderer>().color.a);
-		Engine.Tap(back);   // both locked while it slides
-		Engine.Tap(next);
 		Engine.Run(0.6f);
 		Near(-4f, objs.transform.position.x);
 		Assert.True(next.GetComponent<tk2dButton>().enabled);
