@@ -369,8 +369,7 @@ public class CollisionScript : MonoBehaviour
 
 
 			// Slot 1 is recorded before the counter increments; slots 2 to 4 are recorded after
-			// it, so each store uses the ring held at the moment of the drop that reached that
-			// count.
+			// it, when the count has moved one past the slot just filled.
 			if (GameManager.Instance.trayColCount == 1)
 			{
 				GameManager.Instance.changedRing1 = GameManager.Instance.ringsCheck;
@@ -394,19 +393,19 @@ public class CollisionScript : MonoBehaviour
 			// Increment must come before the next-slot setup and the >4 end test, which both read
 			// the new count.
 			GameManager.Instance.trayColCount++;
-			if (GameManager.Instance.trayColCount == 2)
+			if (GameManager.Instance.trayColCount == 3)
 			{
 				GameManager.Instance.changedRing2 = GameManager.Instance.ringsCheck;
 				GameManager.Instance.stringNumber2 = GameManager.Instance.ringsCheck.Length - 1;
 			}
 
-			if (GameManager.Instance.trayColCount == 3)
+			if (GameManager.Instance.trayColCount == 4)
 			{
 				GameManager.Instance.changedRing3 = GameManager.Instance.ringsCheck;
 				GameManager.Instance.stringNumber3 = GameManager.Instance.ringsCheck.Length - 1;
 			}
 
-			if (GameManager.Instance.trayColCount == 4)
+			if (GameManager.Instance.trayColCount == 5)
 			{
 				GameManager.Instance.changedRing4 = GameManager.Instance.ringsCheck;
 				GameManager.Instance.stringNumber4 = GameManager.Instance.ringsCheck.Length - 1;

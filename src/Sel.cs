@@ -39,7 +39,7 @@ public class Sel : MonoBehaviour {
 		}
 		else
 		{
-			GameObject.Find ("BackBtn").GetComponent<tk2dButton> ().enabled = true;
+			GameObject.Find ("BackBtn").GetComponent<tk2dButton> ().enabled = false;
 			GameObject.Find ("BackBtn").GetComponent<SpriteRenderer> ().color = new Color (1f, 1f, 1f, 1f);
 			iTween.MoveTo (GameObject.Find ("Objs"),iTween.Hash("x",GameObject.Find ("Objs").transform.position.x-5,"time",0.5f,"easetype",iTween.EaseType.easeOutElastic,"oncomplete","nextBtnfalse","oncompletetarget",gameObject));
 
@@ -62,7 +62,7 @@ public class Sel : MonoBehaviour {
 		}
 		else
 		{
-			GameObject.Find ("NextBtn").GetComponent<tk2dButton> ().enabled = true;
+			GameObject.Find ("NextBtn").GetComponent<tk2dButton> ().enabled = false;
 			GameObject.Find ("NextBtn").GetComponent<SpriteRenderer> ().color = new Color (1f, 1f, 1f, 1f);
 			iTween.MoveTo (GameObject.Find ("Objs"),iTween.Hash("x",GameObject.Find ("Objs").transform.position.x+5,"time",0.5f,"easetype",iTween.EaseType.easeOutElastic,"oncomplete","BackBtnfalse","oncompletetarget",gameObject)); 
 		}

@@ -57,8 +57,8 @@ public class TsAdsManager : MonoBehaviour {
 			AndroidUnityIDLoc = PSUnityID;
 			GooglePackageLoc = GooglePackage;
 
-			// AdsLock 0 means ads are on. Otherwise nothing is created, and the static show and
-			// hide calls need banner and interstitial to have been set up here.
+			// AdsLock 0 means ads are on. Otherwise nothing is created, and the static show calls
+			// need banner and interstitial to have been set up here.
 			if(PlayerPrefs.GetInt("AdsLock") == 0)
 			{
 				InitializeAdmobBanner();
@@ -90,7 +90,7 @@ public class TsAdsManager : MonoBehaviour {
 	
 	public static void InitializeAdmobInterstitial()
 	{
-		// The interstitial is loaded once here; Show does not load it again.
+		// An interstitial shows once, so ShowAdmobInterstitial calls this again for the next one.
 		interstitial = new InterstitialAd(AMInterstitialLoc);
 
 		interstitial.LoadAd(createAdRequest());
@@ -101,6 +101,7 @@ public class TsAdsManager : MonoBehaviour {
 		if(PlayerPrefs.GetInt("AdsLock") == 0)
 		{
 			interstitial.Show();
+			InitializeAdmobInterstitial();
 		}
 	}
 	
@@ -122,7 +123,11 @@ public class TsAdsManager : MonoBehaviour {
 	
 	public static void HideAdmob()
 	{
-		banner.Hide();
+		// No banner was made when AdsLock was already set at start.
+		if(banner != null)
+		{
+			banner.Hide();
+		}
 	}
 
 	public void InitializeUnityAds()

@@ -752,7 +752,7 @@ public class s1_candy : MonoBehaviour
         }
         else
         {
-            GameObject.Find("BackBtn").GetComponent<tk2dButton>().enabled = true;
+            GameObject.Find("BackBtn").GetComponent<tk2dButton>().enabled = false;
             GameObject.Find("BackBtn").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
             iTween.MoveTo(GameObject.Find("Objs"), iTween.Hash(new object[]
             {
@@ -799,7 +799,7 @@ public class s1_candy : MonoBehaviour
         }
         else
         {
-            GameObject.Find("NextBtn").GetComponent<tk2dButton>().enabled = true;
+            GameObject.Find("NextBtn").GetComponent<tk2dButton>().enabled = false;
             GameObject.Find("NextBtn").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
             iTween.MoveTo(GameObject.Find("Objs"), iTween.Hash(new object[]
             {
@@ -1236,8 +1236,8 @@ public class s1_candy : MonoBehaviour
     {
         GameObject.Find("tray").GetComponent<s1_drag>().enabled = true;
         GameObject.Find("tray").GetComponent<BoxCollider>().enabled = true;
-        // The tray keeps pulsing while it is draggable. The pulse ends when trayInFridge starts a
-        // new scale tween to 0.5.
+        // The tray keeps pulsing while it is draggable. The pulse ends when s1_drag kills the
+        // tray's tweens on the drop into the fridge.
         GameObject.Find("tray").transform.DOScale(new Vector3(0.9f, 0.9f, 1f), 1f).SetEase(Ease.OutSine).SetLoops(-1);
     }
 

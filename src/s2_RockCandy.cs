@@ -774,7 +774,7 @@ public class s2_RockCandy : MonoBehaviour
         }
         else
         {
-			GameObject.Find ("BackBtn").GetComponent <tk2dButton> ().enabled = true;
+			GameObject.Find ("BackBtn").GetComponent <tk2dButton> ().enabled = false;
 			GameObject.Find ("BackBtn").GetComponent <SpriteRenderer> ().color = new Color (1, 1, 1, 1);
 			iTween.MoveTo (GameObject.Find ("ringObjs"), iTween.Hash ("x", GameObject.Find ("ringObjs").transform.position.x - 6.8f, "time", 0.5f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "nextBtnfalse", "oncompletetarget", gameObject));
         }
@@ -798,7 +798,7 @@ public class s2_RockCandy : MonoBehaviour
         }
         else
 		{
-			GameObject.Find ("NextBtn").GetComponent <tk2dButton> ().enabled = true;
+			GameObject.Find ("NextBtn").GetComponent <tk2dButton> ().enabled = false;
 			GameObject.Find ("NextBtn").GetComponent <SpriteRenderer> ().color = new Color (1, 1, 1, 1);
 			iTween.MoveTo (GameObject.Find ("ringObjs"), iTween.Hash ("x", GameObject.Find ("ringObjs").transform.position.x + 6.8f, "time", 0.5f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "BackBtnfalse", "oncompletetarget", gameObject));
         }

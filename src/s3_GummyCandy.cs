@@ -610,7 +610,7 @@ public class s3_GummyCandy : MonoBehaviour
 		}
 		else
 		{
-			GameObject.Find("BackBtn").GetComponent<tk2dButton>().enabled = true;
+			GameObject.Find("BackBtn").GetComponent<tk2dButton>().enabled = false;
 			GameObject.Find("BackBtn").GetComponent<BoxCollider>().enabled = true;
 			GameObject.Find("BackBtn").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
 			iTween.MoveTo(GameObject.Find("ringObjs"), iTween.Hash(new object[]
@@ -659,7 +659,7 @@ public class s3_GummyCandy : MonoBehaviour
 		}
 		else
 		{
-			GameObject.Find("NextBtn").GetComponent<tk2dButton>().enabled = true;
+			GameObject.Find("NextBtn").GetComponent<tk2dButton>().enabled = false;
 			GameObject.Find("NextBtn").GetComponent<BoxCollider>().enabled = true;
 			GameObject.Find("NextBtn").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
 			iTween.MoveTo(GameObject.Find("ringObjs"), iTween.Hash(new object[]

@@ -1142,7 +1142,7 @@ public class s4_ChocolateBar : MonoBehaviour {
 		}
 		else
 		{
-			GameObject.Find("BackBtn").GetComponent<tk2dButton>().enabled=true;
+			GameObject.Find("BackBtn").GetComponent<tk2dButton>().enabled=false;
 			GameObject.Find("BackBtn").GetComponent<SpriteRenderer>().color= new Color(1f,1f,1f,1f);
 			iTween.MoveTo(GameObject.Find("ringObjs"),iTween.Hash("x",(GameObject.Find("ringObjs").transform.position.x-10f),"time",0.5f,"easetype",iTween.EaseType.easeOutElastic,"oncomplete","nextBtnfalse","oncompletetarget",gameObject));
 
@@ -1173,7 +1173,7 @@ public class s4_ChocolateBar : MonoBehaviour {
 		}
 		else
 		{
-			GameObject.Find("NextBtn").GetComponent<tk2dButton>().enabled=true;
+			GameObject.Find("NextBtn").GetComponent<tk2dButton>().enabled=false;
 			GameObject.Find("NextBtn").GetComponent<SpriteRenderer>().color= new Color(1f,1f,1f,1f);
 			iTween.MoveTo(GameObject.Find("ringObjs"),iTween.Hash("x",(GameObject.Find("ringObjs").transform.position.x+10f),"time",0.5f,"easetype",iTween.EaseType.easeOutElastic,"oncomplete","BackBtnfalse","oncompletetarget",gameObject));
 

@@ -1175,7 +1175,7 @@ public class s5_Pretzels : MonoBehaviour {
 			iTween.MoveTo (GameObject.Find ("ringObjs"), iTween.Hash ("x", GameObject.Find ("ringObjs").transform.position.x - 10, "time", 0.5f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "nextBtnfalse", "oncompletetarget", this.gameObject));
 		} 
 		else {
-			GameObject.Find ("BackBtn").GetComponent<tk2dButton> ().enabled = true;
+			GameObject.Find ("BackBtn").GetComponent<tk2dButton> ().enabled = false;
 			GameObject.Find ("BackBtn").GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 1);
 			iTween.MoveTo (GameObject.Find ("ringObjs"), iTween.Hash ("x", GameObject.Find ("ringObjs").transform.position.x - 10, "time", 0.5f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "nextBtnfalse", "oncompletetarget", this.gameObject));
 		}
@@ -1198,7 +1198,7 @@ public class s5_Pretzels : MonoBehaviour {
 		} 
 		else 
 		{
-			GameObject.Find ("NextBtn").GetComponent<tk2dButton> ().enabled = true;
+			GameObject.Find ("NextBtn").GetComponent<tk2dButton> ().enabled = false;
 			GameObject.Find ("NextBtn").GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 1);
 			iTween.MoveTo (GameObject.Find ("ringObjs"), iTween.Hash ("x", GameObject.Find ("ringObjs").transform.position.x + 10, "time", 0.5f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "BackBtnfalse", "oncompletetarget", this.gameObject));
 		}

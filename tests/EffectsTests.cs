@@ -227,6 +227,14 @@ public class EffectsTests
 		Near(new Vector3(1.1f, 1f, 0f), lens.transform.localPosition, 5e-3f);
 		Engine.Move(new Vector3(1f, -3f, 0f));
 		Near(new Vector3(1f, 0.9f, 0f), lens.transform.localPosition, 5e-3f);
+		// A lens whose eye is off the origin leans toward a pointer just beside it, and stays there.
+		GameObject inner = Setup.Obj("lens2", 0.5f, 0f, 0f, Setup.Obj("eye", 3f, 2f));
+		inner.AddComponent<Eye>();
+		Engine.Move(new Vector3(3.55f, 2f, 0f));
+		Engine.Frame();
+		Near(new Vector3(0.55f, 0f, 0f), inner.transform.localPosition, 5e-3f);
+		Engine.Frame();
+		Near(new Vector3(0.55f, 0f, 0f), inner.transform.localPosition, 5e-3f);
 
 		Engine.Axis("Horizontal", -0.6f);
 		Engine.Frame();
@@ -289,7 +297,7 @@ public class EffectsTests
 	}
 
 	[Fact]
-	public void SelEnablesBackOnLeavingTheFirstPageAndDimsTheButtonOfEachEnd()
+	public void SelLocksBothButtonsDuringASlideAndDimsTheButtonOfEachEnd()
 	{
 		GameObject objs = null, next = null, back = null;
 		Scene(() =>
@@ -310,8 +318,10 @@ public class EffectsTests
 
 		Engine.Tap(next);
 		Assert.False(next.GetComponent<tk2dButton>().enabled);
-		Assert.True(back.GetComponent<tk2dButton>().enabled);
+		Assert.False(back.GetComponent<tk2dButton>().enabled);
 		Assert.Equal(1f, back.GetComponent<SpriteRenderer>().color.a);
+		Engine.Run(0.1f);
+		Engine.Tap(back);
 		Engine.Run(0.6f);
 		Near(-4f, objs.transform.position.x);
 		Assert.True(next.GetComponent<tk2dButton>().enabled);
@@ -333,6 +343,8 @@ public class EffectsTests
 		for (int page = 4; page >= 0; page--)
 		{
 			Engine.Tap(back);
+			Engine.Run(0.1f);
+			Engine.Tap(next);
 			Engine.Run(0.6f);
 		}
 		Near(1f, objs.transform.position.x);

@@ -32,6 +32,8 @@ public class Level1Tests
 		Play.Do(Glucose);
 		Play.Do(Stove);
 		Stir(16);
+		Play.Do("wait 8");
+		Play.TapsMidSlideAreIgnored("Objs", 5f);
 		Play.Do(Shape);
 		Play.Do(Moulds);
 		Play.Do(Rings);
@@ -137,6 +139,10 @@ public class Level1Tests
 		Play.Do("drag ring1 -1 -1.87", "drag ring2 1 -1.87");
 		Assert.Equal(3, GameManager.Instance.trayColCount);
 		Assert.Null(Play.Find("ring1").GetComponent<s1_drag>());
+		// Each slot keeps the ring that went onto it.
+		Play.Do("drag ring3 -1 -2.87", "tap nextBtn", "wait 1", "drag ring4 1 -2.87");
+		GameManager game = GameManager.Instance;
+		Assert.Equal(new[] { "ring1", "ring2", "ring3", "ring4" }, new[] { game.changedRing1, game.changedRing2, game.changedRing3, game.changedRing4 });
 		Play.NoErrors();
 	}
 }

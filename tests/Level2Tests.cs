@@ -45,6 +45,7 @@ public class Level2Tests
 	{
 		PlayToJar();
 		Play.Do(Pipe2);
+		Play.TapsMidSlideAreIgnored("ringObjs", 6.8f);
 		Play.Do(Stick);
 		Play.Do(Dips);
 		Play.Do(Eat);

@@ -37,6 +37,8 @@ public class Level3Tests
 			Play.Do(step);
 		}
 		Stir(16);
+		Play.Do("wait 4");
+		Play.TapsMidSlideAreIgnored("ringObjs", 10f);
 		foreach (string[] step in new[] { Moulds, Fridge, Sugar, Coating, Bowls, Eat })
 		{
 			Play.Do(step);

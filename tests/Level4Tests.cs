@@ -48,6 +48,7 @@ public class Level4Tests
 	{
 		UpToTheCuts();
 		Play.Do(Cuts);
+		Play.TapsMidSlideAreIgnored("ringObjs", 10f);
 		Play.Do(Chocolate);
 		Stir(28);
 		Play.Do("wait 4");

@@ -11,7 +11,8 @@ public class Level5Tests
 		"tap tray", "wait 1.1", "tap tray", "wait 1.1", "tap tray", "wait 1.1", "tap tray", "wait 1.1", "tap tray", "wait 3.6" };
 	static readonly string[] Water = { "tap popNext", "wait 4", "tap glucojar", "wait 6.5", "press water pipe", "move 0 0.5", "wait 2.5", "release", "wait 1.5", "tap switch", "wait 2" };
 	static readonly string[] Arms = { "drag arm1 -2.5 -2.5", "drag arm2 2.5 -2.5", "wait 4.5", "tap roll", "tap roll", "tap roll", "wait 1" };
-	static readonly string[] Oven = { "wait 3", "tap door", "wait 1.5", "drag plate 0 -1.5", "wait 11", "tap NextBtn", "wait 1", "tap BackBtn", "wait 1", "tap ring2", "wait 2.5", "tap switch", "wait 2.5" };
+	static readonly string[] Oven = { "wait 3", "tap door", "wait 1.5", "drag plate 0 -1.5", "wait 11" };
+	static readonly string[] Coat = { "tap ring2", "wait 2.5", "tap switch", "wait 2.5" };
 	static readonly string[] Toppings = { "wait 3", "drag platebar 0 -1.5", "wait 8", "drag top1 0 -1.5", "wait 3", "drag top2 0 -1.5", "wait 3", "drag top3 0 -1.5", "wait 3" };
 	static readonly string[] Eat = { "tap plate2", "tap plate2", "tap plate2", "tap plate2", "wait 2" };
 
@@ -44,6 +45,8 @@ public class Level5Tests
 		Play.Do(Arms);
 		Play.Passes("drag brush 0 -2.48", 8);
 		Play.Do(Oven);
+		Play.TapsMidSlideAreIgnored("ringObjs", 10f);
+		Play.Do(Coat);
 		Play.Passes("drag hand 0 -1.2", 28);
 		Play.Do(Toppings);
 		Play.Do(Eat);

@@ -104,7 +104,7 @@ public class MenuTests
 	public class LevelSelect
 	{
 		[Fact]
-		public void OneInterstitialThenTheMainImageLandsAndUnlocksTheShop()
+		public void OneInterstitialEachVisitThenTheMainImageLandsAndUnlocksTheShop()
 		{
 			LevelSelectLoaded();
 			Play.Do("wait 2.5");
@@ -113,6 +113,8 @@ public class MenuTests
 			Assert.True(Near(new Vector3(0f, 0.99f, 1f), Play.Find("mainimg").transform.localPosition));
 			Assert.True(Interactable("shop"));
 			Assert.Equal(1, InterstitialAd.ShowCalls);
+			Play.Do("key escape", "wait 3", "tap play", "wait 4");
+			Assert.Equal(2, InterstitialAd.Displayed);
 			Play.NoErrors();
 		}
 
@@ -279,6 +281,10 @@ public class MenuTests
 			Assert.Null(Advertisement.GameId);
 			Assert.Equal(0, Chartboost.CacheCalls);
 			Assert.True(Interactable("button3"));
+			// Buying everything again hides no banner, and the level select comes back.
+			IAP.PayForTests(true);
+			Play.Do("tap button3", "tap buy all", "wait 1");
+			Assert.Equal(2, Count("Scene 1 loaded"));
 			Play.NoErrors();
 		}
 

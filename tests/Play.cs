@@ -77,6 +77,22 @@ public static class Play
 		Assert.True(Find("next").GetComponent<LeftArrowEffect>().enabled);
 	}
 
+	/// <summary>
+	/// A pager on its first page: the other arrow, tapped while the row slides, does nothing, so the row
+	/// stops a whole page on, each way; then back to the first page.
+	/// </summary>
+	public static void TapsMidSlideAreIgnored(string row, float page)
+	{
+		Transform slid = Find(row).transform;
+		float first = slid.position.x;
+		Do("tap NextBtn", "wait 0.1", "tap BackBtn", "wait 0.6");
+		Assert.Equal(first - page, slid.position.x, 3);
+		Do("tap NextBtn", "wait 0.6", "tap BackBtn", "wait 0.1", "tap NextBtn", "wait 0.6");
+		Assert.Equal(first - page, slid.position.x, 3);
+		Do("tap BackBtn", "wait 0.6");
+		Assert.Equal(first, slid.position.x, 3);
+	}
+
 	public static GameObject Find(string name)
 	{
 		return Engine.FindAny(name);
