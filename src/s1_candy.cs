@@ -53,11 +53,7 @@ public class s1_candy : MonoBehaviour
         this.F2Counter = 0;
         GameManager.Instance.scene5HandColCheck = true;
         GameManager.Instance.rainbowPar = 1;
-        Transform mainImg = GameObject.Find("mainimg").transform;
-        Vector3 endValue = new Vector3(0f, 0.99f, 1f);
-        Ease ease = Ease.Linear;
-        TweenCallback variable = new TweenCallback(() => this.showBowl());
-        mainImg.DOLocalMove(endValue, 1f, false).SetEase(ease).OnComplete(variable);
+        GameObject.Find("mainimg").transform.DOLocalMove(new Vector3(0f, 0.99f, 1f), 1f, false).SetEase(Ease.Linear).OnComplete(() => this.showBowl());
         TsAdsManager.InitializeAdmobInterstitial();
         // The DepthMask collider is removed after one second, roughly when the opening slide ends.
         // The mask template stays in the scene for AddMask to clone.
@@ -71,11 +67,7 @@ public class s1_candy : MonoBehaviour
 
     private void showBowl()
     {
-        Transform pot = GameObject.Find("pot").transform;
-        Vector3 endValue = new Vector3(0f, -1.35f, 1f);
-        Ease ease = Ease.OutBounce;
-        TweenCallback variable = new TweenCallback(() => this.showBtns());
-        pot.DOLocalMove(endValue, 1f, false).SetEase(ease).OnComplete(variable);
+        GameObject.Find("pot").transform.DOLocalMove(new Vector3(0f, -1.35f, 1f), 1f, false).SetEase(Ease.OutBounce).OnComplete(() => this.showBtns());
     }
 
     private void showBtns()
@@ -134,11 +126,7 @@ public class s1_candy : MonoBehaviour
             }
             // Freezes the colour scroller so the chosen bottle stays where the popup expects it.
             GameObject.Find("mainimg").GetComponent<UnityEngine.UI.ScrollRect>().enabled = false;
-            Transform popUp1 = GameObject.Find("pop up1").transform;
-            Vector3 endValue = new Vector3(0f, 0f, 1f);
-            Ease ease = Ease.OutBack;
-            TweenCallback variable = new TweenCallback(() => this.showPopupNext());
-            popUp1.DOLocalMove(endValue, 1f, false).SetDelay(0.2f).SetEase(ease).OnComplete(variable);
+            GameObject.Find("pop up1").transform.DOLocalMove(new Vector3(0f, 0f, 1f), 1f, false).SetDelay(0.2f).SetEase(Ease.OutBack).OnComplete(() => this.showPopupNext());
             return;
         }
 
@@ -160,15 +148,11 @@ public class s1_candy : MonoBehaviour
 
     private void showPopupNext()
     {
-        Transform popNext = GameObject.Find("popNext").transform;
-        Vector3 endValue = new Vector3(1f, 1f, 1f);
-        Ease ease = Ease.OutElastic;
-        TweenCallback variable = new TweenCallback(() =>
+        GameObject.Find("popNext").transform.DOScale(new Vector3(1f, 1f, 1f), 0.7f).SetEase(Ease.OutElastic).OnComplete(() =>
         {
             this.checkBottle = false;
             this.popBtn();
         });
-        popNext.DOScale(endValue, 0.7f).SetEase(ease).OnComplete(variable);
     }
 
     private void popBtn()
@@ -181,11 +165,7 @@ public class s1_candy : MonoBehaviour
         SoundManager.instance.PlayEffect(SoundManager.instance.btn3Sound);
         GameObject.Find("popNext").GetComponent<tk2dButton>().enabled = false;
         GameObject.Find("popNext").transform.DOScale(new Vector3(0f, 0f, 1f), 0.7f).SetEase(Ease.OutElastic);
-        Transform popUp1 = GameObject.Find("pop up1").transform;
-        Vector3 endValue = new Vector3(-8f, 0f, 1f);
-        Ease ease = Ease.OutBack;
-        TweenCallback variable = new TweenCallback(() => this.showPopup2());
-        popUp1.DOLocalMove(endValue, 1f, false).SetEase(ease).OnComplete(variable);
+        GameObject.Find("pop up1").transform.DOLocalMove(new Vector3(-8f, 0f, 1f), 1f, false).SetEase(Ease.OutBack).OnComplete(() => this.showPopup2());
     }
 
     private void showPopup2()
@@ -196,34 +176,22 @@ public class s1_candy : MonoBehaviour
         this.popupCounts++;
         if (this.popupCounts == 1)
         {
-            Transform popUp2 = GameObject.Find("pop up2").transform;
-            Vector3 endValue = new Vector3(0f, 0f, 1f);
-            Ease ease = Ease.OutBack;
-            TweenCallback variable = new TweenCallback(() =>
+            GameObject.Find("pop up2").transform.DOLocalMove(new Vector3(0f, 0f, 1f), 1f, false).SetEase(Ease.OutBack).OnComplete(() =>
             {
                 GameObject.Find("sugarColor").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("candy ring/scene-1/sugar in bottle/color" + GameManager.Instance.bottleSelect);
                 this.showBottle();
             });
-            popUp2.DOLocalMove(endValue, 1f, false).SetEase(ease).OnComplete(variable);
         }
 
         if (this.popupCounts == 2)
         {
-            Transform popUp2 = GameObject.Find("pop up2").transform;
-            Vector3 endValue2 = new Vector3(0f, 0f, 1f);
-            Ease ease = Ease.OutBack;
-            TweenCallback variable2 = new TweenCallback(() => this.showGlucoJar());
-            popUp2.DOLocalMove(endValue2, 1f, false).SetEase(ease).OnComplete(variable2);
+            GameObject.Find("pop up2").transform.DOLocalMove(new Vector3(0f, 0f, 1f), 1f, false).SetEase(Ease.OutBack).OnComplete(() => this.showGlucoJar());
         }
     }
 
     private void showBottle()
     {
-        Transform bottle = GameObject.Find("bottle").transform;
-        Vector3 endValue = new Vector3(1f, 1f, 1f);
-        Ease ease = Ease.OutElastic;
-        TweenCallback variable = new TweenCallback(() => this.bottleBtn());
-        bottle.DOScale(endValue, 0.7f).SetEase(ease).OnComplete(variable);
+        GameObject.Find("bottle").transform.DOScale(new Vector3(1f, 1f, 1f), 0.7f).SetEase(Ease.OutElastic).OnComplete(() => this.bottleBtn());
     }
 
     private void bottleBtn()
@@ -235,12 +203,7 @@ public class s1_candy : MonoBehaviour
     {
         GameObject.Find("bottle").GetComponent<tk2dButton>().enabled = false;
         GameObject.Find("bottle").transform.DOLocalMove(new Vector3(1.24f, 1.76f, 1f), 1f, false).SetEase(Ease.Linear);
-        Transform bottle = GameObject.Find("bottle").transform;
-        Vector3 endValue = new Vector3(0f, 0f, 115f);
-        float duration = 1f;
-        Ease ease = Ease.Linear;
-        TweenCallback variable = new TweenCallback(() => this.showCount());
-        bottle.DORotate(endValue, duration, RotateMode.Fast).SetEase(ease).OnComplete(variable);
+        GameObject.Find("bottle").transform.DORotate(new Vector3(0f, 0f, 115f), 1f, RotateMode.Fast).SetEase(Ease.Linear).OnComplete(() => this.showCount());
     }
 
     private void showCount()
@@ -318,17 +281,13 @@ public class s1_candy : MonoBehaviour
     /// </summary>
     private void pop2Out()
     {
-        Transform popUp2 = GameObject.Find("pop up2").transform;
-        Vector3 endValue = new Vector3(8f, 0f, 1f);
-        Ease ease = Ease.OutBack;
-        TweenCallback variable = new TweenCallback(() =>
+        GameObject.Find("pop up2").transform.DOLocalMove(new Vector3(8f, 0f, 1f), 1f, false).SetDelay(1f).SetEase(Ease.OutBack).OnComplete(() =>
         {
             // checkBottle is already false at this point. It is set again here so a colour button
             // cannot re-enter the selection branch.
             this.checkBottle = false;
             this.checkBtn = true;
         });
-        popUp2.DOLocalMove(endValue, 1f, false).SetDelay(1f).SetEase(ease).OnComplete(variable);
     }
 
     /// <summary>
@@ -389,11 +348,7 @@ public class s1_candy : MonoBehaviour
 
                 SoundManager.instance.PlayLoop(SoundManager.instance.sugarSound);
                 GameObject.Find("color1").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("candy ring/scene-1/sugar in pot/color" + GameManager.Instance.bottleSelect);
-                Transform color1 = GameObject.Find("color1").transform;
-                Vector3 endValue = new Vector3(1f, 1f, 1f);
-                Ease ease = Ease.Linear;
-                TweenCallback variable = new TweenCallback(() => this.sugarBottleOut());
-                color1.DOScale(endValue, 1f).SetDelay(0.5f).SetEase(ease).OnComplete(variable);
+                GameObject.Find("color1").transform.DOScale(new Vector3(1f, 1f, 1f), 1f).SetDelay(0.5f).SetEase(Ease.Linear).OnComplete(() => this.sugarBottleOut());
                 // All drag flags are cleared so a later release or move cannot reposition the
                 // poured bottle.
                 this.checkBottlePos = false;
@@ -430,26 +385,18 @@ public class s1_candy : MonoBehaviour
         SoundManager.instance.PlayEffect(SoundManager.instance.arrayOfCheerUps[Random.Range(0, SoundManager.instance.arrayOfCheerUps.Length)]);
         GameObject.Find("set2").GetComponent<ParticleSystem>().Play();
         GameObject.Find("newBottle").transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
-        Transform newBottle = GameObject.Find("newBottle").transform;
-        Vector3 endValue = new Vector3(8f, 0f, 1f);
-        Ease ease = Ease.OutBack;
-        TweenCallback variable = new TweenCallback(() =>
+        GameObject.Find("newBottle").transform.DOLocalMove(new Vector3(8f, 0f, 1f), 1f, false).SetDelay(0.3f).SetEase(Ease.OutBack).OnComplete(() =>
         {
             // The UI canvas with the colour scroller is switched off once both sugar steps are
             // done, so its buttons cannot be used again.
             GameObject.Find("Canvas").SetActive(false);
             this.newIngsIn();
         });
-        newBottle.DOLocalMove(endValue, 1f, false).SetDelay(0.3f).SetEase(ease).OnComplete(variable);
     }
 
     private void newIngsIn()
     {
-        Transform ings2 = GameObject.Find("ings2").transform;
-        Vector3 endValue = new Vector3(0f, 1.95f, 1f);
-        Ease ease = Ease.Linear;
-        TweenCallback variable = new TweenCallback(() => this.lemonBtnEnable());
-        ings2.DOLocalMove(endValue, 1f, false).SetEase(ease).OnComplete(variable);
+        GameObject.Find("ings2").transform.DOLocalMove(new Vector3(0f, 1.95f, 1f), 1f, false).SetEase(Ease.Linear).OnComplete(() => this.lemonBtnEnable());
     }
 
     private void lemonBtnEnable()
@@ -467,11 +414,7 @@ public class s1_candy : MonoBehaviour
         GameObject.Find("lemon").transform.localScale = new Vector3(1f, 1f, 1f);
         GameObject.Find("lemon").transform.DOKill(false);
         GameObject.Find("lemon").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("candy ring/scene-2/cut lemon");
-        Transform lemon = GameObject.Find("lemon").transform;
-        Vector3 endValue = new Vector3(0f, -0.96f, 1f);
-        Ease ease = Ease.Linear;
-        TweenCallback variable = new TweenCallback(() => this.lemonDrops());
-        lemon.DOLocalMove(endValue, 0.7f, false).SetDelay(0.3f).SetEase(ease).OnComplete(variable);
+        GameObject.Find("lemon").transform.DOLocalMove(new Vector3(0f, -0.96f, 1f), 0.7f, false).SetDelay(0.3f).SetEase(Ease.Linear).OnComplete(() => this.lemonDrops());
     }
 
     private void lemonDrops()
@@ -485,7 +428,7 @@ public class s1_candy : MonoBehaviour
     private void stopLemon()
     {
         GameObject.Find("lempar").GetComponent<ParticleSystem>().Stop();
-        DG.Tweening.ShortcutExtensions43.DOColor(GameObject.Find("lemon").GetComponent<SpriteRenderer>(), new Color(1f, 1f, 1f, 0f), 0.7f).OnComplete(new TweenCallback(()=>glucoItem()));
+        GameObject.Find("lemon").GetComponent<SpriteRenderer>().DOColor(new Color(1f, 1f, 1f, 0f), 0.7f).OnComplete(()=>glucoItem());
     }
 
     private void glucoItem()
@@ -511,7 +454,7 @@ public class s1_candy : MonoBehaviour
     private void showGlucoJar()
     {
         print("v");
-        GameObject.Find("glucojar").transform.DOScale(new Vector3(1f, 1f, 1f), 0.7f).SetEase(Ease.OutElastic).OnComplete(new TweenCallback(()=>glucoJarBtn()));
+        GameObject.Find("glucojar").transform.DOScale(new Vector3(1f, 1f, 1f), 0.7f).SetEase(Ease.OutElastic).OnComplete(()=>glucoJarBtn());
     }
 
     private void glucoJarBtn()
@@ -525,12 +468,7 @@ public class s1_candy : MonoBehaviour
         GameObject.Find("glucojar").GetComponent<tk2dButton>().enabled = false;
         GameObject.Find("glucojar").transform.localScale = new Vector3(1f, 1f, 1f);
         GameObject.Find("glucojar").transform.DOKill(false);
-        Transform glucoJar = GameObject.Find("glucojar").transform;
-        Vector3 endValue = new Vector3(0f, 0f, 114f);
-        float duration = 0.7f;
-        Ease ease = Ease.InOutElastic;
-        TweenCallback variable = new TweenCallback(() => this.pourGlucose());
-        glucoJar.DORotate(endValue, duration, RotateMode.Fast).SetEase(ease).OnComplete(variable);
+        GameObject.Find("glucojar").transform.DORotate(new Vector3(0f, 0f, 114f), 0.7f, RotateMode.Fast).SetEase(Ease.InOutElastic).OnComplete(() => this.pourGlucose());
     }
 
     private void pourGlucose()
@@ -557,12 +495,8 @@ public class s1_candy : MonoBehaviour
     {
         GameObject.Find("sugarpar").GetComponent<ParticleSystem>().startColor = new Color(1f, 1f, 1f, 1f);
         GameObject.Find("sugarpar").GetComponent<ParticleSystem>().Play();
-        Transform glucoLayer = GameObject.Find("glucolayer").transform;
-        Vector3 endValue = new Vector3(1f, 1f, 1f);
-        Ease ease = Ease.Linear;
-        TweenCallback variable = new TweenCallback(() => this.jarOut());
         // Delayed 0.8 s so the stream is visible before the glucose layer starts growing.
-        glucoLayer.DOScale(endValue, 1f).SetDelay(0.8f).SetEase(ease).OnComplete(variable);
+        GameObject.Find("glucolayer").transform.DOScale(new Vector3(1f, 1f, 1f), 1f).SetDelay(0.8f).SetEase(Ease.Linear).OnComplete(() => this.jarOut());
     }
 
     private void jarOut()
@@ -571,7 +505,7 @@ public class s1_candy : MonoBehaviour
         GameObject.Find("sugarpar2").GetComponent<ParticleSystem>().Stop();
         SoundManager.instance.PlayEffect(SoundManager.instance.arrayOfCheerUps[Random.Range(0, SoundManager.instance.arrayOfCheerUps.Length)]);
         SoundManager.instance.StopLoop();
-        DG.Tweening.ShortcutExtensions43.DOColor(GameObject.Find("glucose").GetComponent<SpriteRenderer>(), new Color(1f, 1f, 1f, 0f), 0.7f).OnComplete(new TweenCallback(()=>showStoveBtn()));
+        GameObject.Find("glucose").GetComponent<SpriteRenderer>().DOColor(new Color(1f, 1f, 1f, 0f), 0.7f).OnComplete(()=>showStoveBtn());
     }
 
     private void showStoveBtn()
@@ -587,21 +521,13 @@ public class s1_candy : MonoBehaviour
         GameObject.Find("switch").GetComponent<tk2dButton>().enabled = false;
         GameObject.Find("pointer1").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
         GameObject.Find("switch").GetComponent<SpriteRenderer>().flipX = true;
-        Transform robotArm = GameObject.Find("rb1").transform;
-        Vector3 endValue = new Vector3(-1.74f, 3.9f, 1f);
-        Ease ease = Ease.Linear;
-        TweenCallback variable = new TweenCallback(() => this.progBarIn());
-        robotArm.DOLocalMove(endValue, 0.7f, false).SetDelay(0.3f).SetEase(ease).OnComplete(variable);
+        GameObject.Find("rb1").transform.DOLocalMove(new Vector3(-1.74f, 3.9f, 1f), 0.7f, false).SetDelay(0.3f).SetEase(Ease.Linear).OnComplete(() => this.progBarIn());
     }
 
     private void progBarIn()
     {
         GameObject.Find("pointer5").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
-        Transform progBar = GameObject.Find("progbar").transform;
-        Vector3 endValue = new Vector3(2.5f, 2.03f, 1f);
-        Ease ease = Ease.OutElastic;
-        TweenCallback variable = new TweenCallback(() => this.dragArm());
-        progBar.DOLocalMove(endValue, 0.7f, false).SetEase(ease).OnComplete(variable);
+        GameObject.Find("progbar").transform.DOLocalMove(new Vector3(2.5f, 2.03f, 1f), 0.7f, false).SetEase(Ease.OutElastic).OnComplete(() => this.dragArm());
     }
 
     private void dragArm()
@@ -649,63 +575,39 @@ public class s1_candy : MonoBehaviour
     /// </summary>
     public void robotArmOut()
     {
-        Transform robotArm = GameObject.Find("rb1").transform;
-        Vector3 endValue = new Vector3(-1.74f, 11f, 1f);
-        Ease ease = Ease.Linear;
-        TweenCallback variable = new TweenCallback(() => this.progBarOut());
-        robotArm.DOLocalMove(endValue, 0.7f, false).SetDelay(0.3f).SetEase(ease).OnComplete(variable);
+        GameObject.Find("rb1").transform.DOLocalMove(new Vector3(-1.74f, 11f, 1f), 0.7f, false).SetDelay(0.3f).SetEase(Ease.Linear).OnComplete(() => this.progBarOut());
     }
 
     private void progBarOut()
     {
-        Transform progBar = GameObject.Find("progbar").transform;
-        Vector3 endValue = new Vector3(5f, 2.03f, 1f);
-        Ease ease = Ease.OutBack;
-        TweenCallback variable = new TweenCallback(() => this.potOut());
-        progBar.DOLocalMove(endValue, 0.7f, false).SetEase(ease).OnComplete(variable);
+        GameObject.Find("progbar").transform.DOLocalMove(new Vector3(5f, 2.03f, 1f), 0.7f, false).SetEase(Ease.OutBack).OnComplete(() => this.potOut());
     }
 
     private void potOut()
     {
-        Transform pot = GameObject.Find("pot").transform;
-        Vector3 endValue = new Vector3(-7f, -1.35f, 1f);
-        Ease ease = Ease.OutBounce;
-        TweenCallback variable = new TweenCallback(() => this.stoveOut());
-        pot.DOLocalMove(endValue, 1f, false).SetEase(ease).OnComplete(variable);
+        GameObject.Find("pot").transform.DOLocalMove(new Vector3(-7f, -1.35f, 1f), 1f, false).SetEase(Ease.OutBounce).OnComplete(() => this.stoveOut());
     }
 
     private void stoveOut()
     {
-        Transform stove = GameObject.Find("stove").transform;
-        Vector3 endValue = new Vector3(8f, -1.35f, 1f);
-        Ease ease = Ease.OutBounce;
-        TweenCallback variable = new TweenCallback(() => this.showSelection());
-        stove.DOLocalMove(endValue, 1f, false).SetEase(ease).OnComplete(variable);
+        GameObject.Find("stove").transform.DOLocalMove(new Vector3(8f, -1.35f, 1f), 1f, false).SetEase(Ease.OutBounce).OnComplete(() => this.showSelection());
     }
 
     private void showSelection()
     {
-        Transform select = GameObject.Find("select").transform;
-        Vector3 endValue = new Vector3(1f, 1f, 1f);
-        Ease ease = Ease.OutElastic;
-        TweenCallback variable = new TweenCallback(() => this.ringObjs());
-        select.DOScale(endValue, 1f).SetEase(ease).OnComplete(variable);
+        GameObject.Find("select").transform.DOScale(new Vector3(1f, 1f, 1f), 1f).SetEase(Ease.OutElastic).OnComplete(() => this.ringObjs());
     }
 
     private void ringObjs()
     {
         this.candyRingObjs.SetActive(true);
-        Transform objs = GameObject.Find("Objs").transform;
-        Vector3 endValue = new Vector3(0f, 0f, 1f);
-        Ease ease = Ease.Linear;
-        TweenCallback variable = new TweenCallback(() => this.Btns());
-        objs.DOLocalMove(endValue, 1f, false).SetDelay(0.2f).SetEase(ease).OnComplete(variable);
+        GameObject.Find("Objs").transform.DOLocalMove(new Vector3(0f, 0f, 1f), 1f, false).SetDelay(0.2f).SetEase(Ease.Linear).OnComplete(() => this.Btns());
     }
 
     private void Btns()
     {
         GameObject.Find("NextBtn").transform.DOScale(new Vector3(1f, 1f, 1f), 0.7f).SetDelay(0.1f).SetEase(Ease.OutSine);
-        GameObject.Find("BackBtn").transform.DOScale(new Vector3(1f, 1f, 1f), 0.7f).SetDelay(0.3f).SetEase(Ease.OutSine).OnComplete(new TweenCallback(()=>selectionBtns()));
+        GameObject.Find("BackBtn").transform.DOScale(new Vector3(1f, 1f, 1f), 0.7f).SetDelay(0.3f).SetEase(Ease.OutSine).OnComplete(()=>selectionBtns());
     }
 
     private void selectionBtns()
@@ -871,22 +773,14 @@ public class s1_candy : MonoBehaviour
             GameObject.Find("shape" + i).GetComponent<tk2dButton>().enabled = false;
         }
 
-        Transform popUp2 = GameObject.Find("pop up2").transform;
-        Vector3 endValue = new Vector3(0f, 0f, 1f);
-        Ease ease = Ease.OutBack;
-        TweenCallback variable = new TweenCallback(() => this.showMixtureBowl());
-        popUp2.DOLocalMove(endValue, 1f, false).SetDelay(0.3f).SetEase(ease).OnComplete(variable);
+        GameObject.Find("pop up2").transform.DOLocalMove(new Vector3(0f, 0f, 1f), 1f, false).SetDelay(0.3f).SetEase(Ease.OutBack).OnComplete(() => this.showMixtureBowl());
     }
 
     private void showMixtureBowl()
     {
         GameObject.Find("mixedlayer").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("candy ring/milk bowl/color" + GameManager.Instance.bottleSelect);
         GameObject.Find("layer").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("candy ring/milk bowl/color" + GameManager.Instance.bottleSelect);
-        Transform bowl = GameObject.Find("bowl").transform;
-        Vector3 endValue = new Vector3(0.8f, 0.8f, 1f);
-        Ease ease = Ease.OutElastic;
-        TweenCallback variable = new TweenCallback(() => this.mixedBowl());
-        bowl.DOScale(endValue, 1f).SetEase(ease).OnComplete(variable);
+        GameObject.Find("bowl").transform.DOScale(new Vector3(0.8f, 0.8f, 1f), 1f).SetEase(Ease.OutElastic).OnComplete(() => this.mixedBowl());
         this.candyRingObjs.SetActive(false);
         GameObject.Find("NextBtn").transform.DOScale(new Vector3(0f, 0f, 1f), 0.7f).SetEase(Ease.Linear);
         GameObject.Find("BackBtn").transform.DOScale(new Vector3(0f, 0f, 1f), 0.7f).SetEase(Ease.Linear);
@@ -933,12 +827,7 @@ public class s1_candy : MonoBehaviour
     private void tapBowl()
     {
         GameObject.Find("bowl").GetComponent<tk2dButton>().enabled = false;
-        Transform bowl = GameObject.Find("bowl").transform;
-        Vector3 endValue = new Vector3(0f, 0f, 58f);
-        float duration = 0.7f;
-        Ease ease = Ease.OutBack;
-        TweenCallback variable = new TweenCallback(() => this.pourMixedLiquid());
-        bowl.DORotate(endValue, duration, RotateMode.Fast).SetDelay(0.2f).SetEase(ease).OnComplete(variable);
+        GameObject.Find("bowl").transform.DORotate(new Vector3(0f, 0f, 58f), 0.7f, RotateMode.Fast).SetDelay(0.2f).SetEase(Ease.OutBack).OnComplete(() => this.pourMixedLiquid());
     }
 
     private void pourMixedLiquid()
@@ -953,13 +842,9 @@ public class s1_candy : MonoBehaviour
             GameObject.Find("mixpar").GetComponent<ParticleSystem>().Play();
         }
 
-        Transform mixedLayer = GameObject.Find("mixedlayer").transform;
-        Vector3 endValue = new Vector3(0.9f, 0.9f, 1f);
-        Ease ease = Ease.Linear;
-        TweenCallback variable = new TweenCallback(() => this.stopPouringMixture());
         // The mixture layer grows over 1.5 s. The pour stops and the bowl button appears only when
         // that scale tween completes.
-        mixedLayer.DOScale(endValue, 1.5f).SetDelay(0.4f).SetEase(ease).OnComplete(variable);
+        GameObject.Find("mixedlayer").transform.DOScale(new Vector3(0.9f, 0.9f, 1f), 1.5f).SetDelay(0.4f).SetEase(Ease.Linear).OnComplete(() => this.stopPouringMixture());
     }
 
     private void stopPouringMixture()
@@ -978,11 +863,7 @@ public class s1_candy : MonoBehaviour
         GameObject.Find("bowlBtn").GetComponent<tk2dButton>().enabled = false;
         GameObject.Find("pointer2").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
         GameObject.Find("pointer2").GetComponent<Arrw>().enabled = false;
-        Transform bowlBtn = GameObject.Find("bowlBtn").transform;
-        Vector3 endValue = new Vector3(-0.022f, -0.8f, 1f);
-        Ease ease = Ease.Linear;
-        TweenCallback variable = new TweenCallback(() => this.greenLights());
-        bowlBtn.DOLocalMove(endValue, 1f, false).SetEase(ease).OnComplete(variable);
+        GameObject.Find("bowlBtn").transform.DOLocalMove(new Vector3(-0.022f, -0.8f, 1f), 1f, false).SetEase(Ease.Linear).OnComplete(() => this.greenLights());
     }
 
     private void greenLights()
@@ -992,29 +873,17 @@ public class s1_candy : MonoBehaviour
             GameObject.Find("green light" + i).GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
         }
 
-        Transform popUp2 = GameObject.Find("pop up2").transform;
-        Vector3 endValue = new Vector3(8f, 0f, 1f);
-        Ease ease = Ease.OutBack;
-        TweenCallback variable = new TweenCallback(() => this.showPipeIn());
-        popUp2.DOLocalMove(endValue, 0.7f, false).SetDelay(1f).SetEase(ease).OnComplete(variable);
+        GameObject.Find("pop up2").transform.DOLocalMove(new Vector3(8f, 0f, 1f), 0.7f, false).SetDelay(1f).SetEase(Ease.OutBack).OnComplete(() => this.showPipeIn());
     }
 
     private void showPipeIn()
     {
-        Transform mixturePipe = GameObject.Find("mixturePipe").transform;
-        Vector3 endValue = new Vector3(0f, 5.28f, 1f);
-        Ease ease = Ease.Linear;
-        TweenCallback variable = new TweenCallback(() => this.showTray());
-        mixturePipe.DOLocalMove(endValue, 1f, false).SetEase(ease).OnComplete(variable);
+        GameObject.Find("mixturePipe").transform.DOLocalMove(new Vector3(0f, 5.28f, 1f), 1f, false).SetEase(Ease.Linear).OnComplete(() => this.showTray());
     }
 
     private void showTray()
     {
-        Transform tray = GameObject.Find("tray").transform;
-        Vector3 endValue = new Vector3(0f, -2.37f, 1f);
-        Ease ease = Ease.OutElastic;
-        TweenCallback variable = new TweenCallback(() => this.dragPipe());
-        tray.DOLocalMove(endValue, 1f, false).SetEase(ease).OnComplete(variable);
+        GameObject.Find("tray").transform.DOLocalMove(new Vector3(0f, -2.37f, 1f), 1f, false).SetEase(Ease.OutElastic).OnComplete(() => this.dragPipe());
     }
 
     private void dragPipe()
@@ -1026,20 +895,12 @@ public class s1_candy : MonoBehaviour
 
     public void showCandyRings()
     {
-        Transform mixturePipe = GameObject.Find("mixturePipe").transform;
-        Vector3 endValue = new Vector3(GameObject.Find("mixturePipe").transform.localPosition.x, 11f, 1f);
-        Ease ease = Ease.Linear;
-        TweenCallback variable = new TweenCallback(() => this.showSelectionRings());
-        mixturePipe.DOLocalMove(endValue, 1f, false).SetEase(ease).OnComplete(variable);
+        GameObject.Find("mixturePipe").transform.DOLocalMove(new Vector3(GameObject.Find("mixturePipe").transform.localPosition.x, 11f, 1f), 1f, false).SetEase(Ease.Linear).OnComplete(() => this.showSelectionRings());
     }
 
     private void showSelectionRings()
     {
-        Transform rings = GameObject.Find("ringObjs").transform;
-        Vector3 endValue = new Vector3(0f, 1.96f, 1f);
-        Ease ease = Ease.Linear;
-        TweenCallback variable = new TweenCallback(() => this.ringsBtns());
-        rings.DOLocalMove(endValue, 1f, false).SetEase(ease).OnComplete(variable);
+        GameObject.Find("ringObjs").transform.DOLocalMove(new Vector3(0f, 1.96f, 1f), 1f, false).SetEase(Ease.Linear).OnComplete(() => this.ringsBtns());
     }
 
     /// <summary>
@@ -1205,11 +1066,7 @@ public class s1_candy : MonoBehaviour
     /// </summary>
     public void showFridge()
     {
-        Transform rings = GameObject.Find("ringObjs").transform;
-        Vector3 endValue = new Vector3(8f, 1.96f, 1f);
-        Ease ease = Ease.Linear;
-        TweenCallback variable = new TweenCallback(() => this.ringBtnsOut());
-        rings.DOLocalMove(endValue, 1f, false).SetEase(ease).OnComplete(variable);
+        GameObject.Find("ringObjs").transform.DOLocalMove(new Vector3(8f, 1.96f, 1f), 1f, false).SetEase(Ease.Linear).OnComplete(() => this.ringBtnsOut());
     }
 
     private void ringBtnsOut()
@@ -1219,17 +1076,17 @@ public class s1_candy : MonoBehaviour
         GameObject.Find("nextBtn").transform.DOScale(new Vector3(0f, 0f, 1f), 0.7f).SetDelay(0.1f).SetEase(Ease.OutElastic);
         GameObject.Find("backBtn").transform.DOScale(new Vector3(0f, 0f, 1f), 0.7f).SetDelay(0.3f).SetEase(Ease.OutElastic);
         // The fridge appears only after belt2 itself has faded.
-        DG.Tweening.ShortcutExtensions43.DOColor(GameObject.Find("belt2").GetComponent<SpriteRenderer>(), new Color(1f, 1f, 1f, 0f), 1f).OnComplete(new TweenCallback(()=>fridgeIn()));
+        GameObject.Find("belt2").GetComponent<SpriteRenderer>().DOColor(new Color(1f, 1f, 1f, 0f), 1f).OnComplete(()=>fridgeIn());
         // belt2's children fade in parallel and have no callback of their own.
         for (int i = 0; i < GameObject.Find("belt2").transform.childCount; i++)
         {
-            DG.Tweening.ShortcutExtensions43.DOColor(GameObject.Find("belt2").transform.GetChild(i).gameObject.GetComponent<SpriteRenderer>(), new Color(1f, 1f, 1f, 0f), 1f);
+            GameObject.Find("belt2").transform.GetChild(i).gameObject.GetComponent<SpriteRenderer>().DOColor(new Color(1f, 1f, 1f, 0f), 1f);
         }
     }
 
     private void fridgeIn()
     {
-        GameObject.Find("fridge").transform.DOScale(new Vector3(1f, 1f, 1f), 1f).SetEase(Ease.OutElastic).OnComplete(new TweenCallback(()=>dragTray()));
+        GameObject.Find("fridge").transform.DOScale(new Vector3(1f, 1f, 1f), 1f).SetEase(Ease.OutElastic).OnComplete(()=>dragTray());
     }
 
     private void dragTray()
@@ -1246,7 +1103,7 @@ public class s1_candy : MonoBehaviour
     /// </summary>
     public void trayInFridge()
     {
-        ShortcutExtensions.DOScale(GameObject.Find("tray").transform, new Vector3(0.5f, 0.5f, 1f), 1f).SetEase(Ease.Linear).OnComplete(new TweenCallback(()=>fridgeBtn()));
+        GameObject.Find("tray").transform.DOScale(new Vector3(0.5f, 0.5f, 1f), 1f).SetEase(Ease.Linear).OnComplete(()=>fridgeBtn());
     }
 
     private void fridgeBtn()
@@ -1289,7 +1146,7 @@ public class s1_candy : MonoBehaviour
 
         GameObject.Find("fridge").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("candy ring/scene-6/open");
         GameObject.Find("tray").transform.DOLocalMove(new Vector3(0f, -2.37f, 1f), 1f).SetEase(Ease.Linear);
-        GameObject.Find("tray").transform.DOScale(new Vector3(1f, 1f, 1f), 1f).SetEase(Ease.Linear).OnComplete(new TweenCallback(()=>trayBtns()));
+        GameObject.Find("tray").transform.DOScale(new Vector3(1f, 1f, 1f), 1f).SetEase(Ease.Linear).OnComplete(()=>trayBtns());
     }
 
     private void trayBtns()
@@ -1324,9 +1181,9 @@ public class s1_candy : MonoBehaviour
 
         if (num == 1)
         {
-            DG.Tweening.ShortcutExtensions43.DOColor(GameObject.Find("ring_1").GetComponent<SpriteRenderer>(), new Color(1f, 1f, 1f, 0f), 1f);
-            DG.Tweening.ShortcutExtensions43.DOColor(GameObject.Find("candy1").GetComponent<SpriteRenderer>(), new Color(1f, 1f, 1f, 0f), 1f);
-            DG.Tweening.ShortcutExtensions.DOScale(GameObject.Find("readyCandy1").transform, new Vector3(0.5f, 0.5f, 1f), 1f).SetEase(Ease.OutElastic);
+            GameObject.Find("ring_1").GetComponent<SpriteRenderer>().DOColor(new Color(1f, 1f, 1f, 0f), 1f);
+            GameObject.Find("candy1").GetComponent<SpriteRenderer>().DOColor(new Color(1f, 1f, 1f, 0f), 1f);
+            GameObject.Find("readyCandy1").transform.DOScale(new Vector3(0.5f, 0.5f, 1f), 1f).SetEase(Ease.OutElastic);
             // ringShape 1 to 6 selects the shape folder. Any other value leaves candyColor
             // unchanged.
             if (GameManager.Instance.ringShape == 1)
@@ -1362,9 +1219,9 @@ public class s1_candy : MonoBehaviour
 
         if (num == 2)
         {
-            DG.Tweening.ShortcutExtensions43.DOColor(GameObject.Find("ring_2").GetComponent<SpriteRenderer>(), new Color(1f, 1f, 1f, 0f), 1f);
-            DG.Tweening.ShortcutExtensions43.DOColor(GameObject.Find("candy2").GetComponent<SpriteRenderer>(), new Color(1f, 1f, 1f, 0f), 1f);
-            DG.Tweening.ShortcutExtensions.DOScale(GameObject.Find("readyCandy2").transform, new Vector3(0.5f, 0.5f, 1f), 1f).SetEase(Ease.OutElastic);
+            GameObject.Find("ring_2").GetComponent<SpriteRenderer>().DOColor(new Color(1f, 1f, 1f, 0f), 1f);
+            GameObject.Find("candy2").GetComponent<SpriteRenderer>().DOColor(new Color(1f, 1f, 1f, 0f), 1f);
+            GameObject.Find("readyCandy2").transform.DOScale(new Vector3(0.5f, 0.5f, 1f), 1f).SetEase(Ease.OutElastic);
             if (GameManager.Instance.ringShape == 1)
             {
                 GameObject.Find("candyColor2").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("candy ring/scene-7/candies/shape1/color" + GameManager.Instance.bottleSelect);
@@ -1398,9 +1255,9 @@ public class s1_candy : MonoBehaviour
 
         if (num == 3)
         {
-            DG.Tweening.ShortcutExtensions43.DOColor(GameObject.Find("ring_3").GetComponent<SpriteRenderer>(), new Color(1f, 1f, 1f, 0f), 1f);
-            DG.Tweening.ShortcutExtensions43.DOColor(GameObject.Find("candy3").GetComponent<SpriteRenderer>(), new Color(1f, 1f, 1f, 0f), 1f);
-            DG.Tweening.ShortcutExtensions.DOScale(GameObject.Find("readyCandy3").transform, new Vector3(0.5f, 0.5f, 1f), 1f).SetEase(Ease.OutElastic);
+            GameObject.Find("ring_3").GetComponent<SpriteRenderer>().DOColor(new Color(1f, 1f, 1f, 0f), 1f);
+            GameObject.Find("candy3").GetComponent<SpriteRenderer>().DOColor(new Color(1f, 1f, 1f, 0f), 1f);
+            GameObject.Find("readyCandy3").transform.DOScale(new Vector3(0.5f, 0.5f, 1f), 1f).SetEase(Ease.OutElastic);
             if (GameManager.Instance.ringShape == 1)
             {
                 GameObject.Find("candyColor3").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("candy ring/scene-7/candies/shape1/color" + GameManager.Instance.bottleSelect);
@@ -1434,9 +1291,9 @@ public class s1_candy : MonoBehaviour
 
         if (num == 4)
         {
-            DG.Tweening.ShortcutExtensions43.DOColor(GameObject.Find("ring_4").GetComponent<SpriteRenderer>(), new Color(1f, 1f, 1f, 0f), 1f);
-            DG.Tweening.ShortcutExtensions43.DOColor(GameObject.Find("candy4").GetComponent<SpriteRenderer>(), new Color(1f, 1f, 1f, 0f), 1f);
-            DG.Tweening.ShortcutExtensions.DOScale(GameObject.Find("readyCandy4").transform, new Vector3(0.5f, 0.5f, 1f), 1f).SetEase(Ease.OutElastic);
+            GameObject.Find("ring_4").GetComponent<SpriteRenderer>().DOColor(new Color(1f, 1f, 1f, 0f), 1f);
+            GameObject.Find("candy4").GetComponent<SpriteRenderer>().DOColor(new Color(1f, 1f, 1f, 0f), 1f);
+            GameObject.Find("readyCandy4").transform.DOScale(new Vector3(0.5f, 0.5f, 1f), 1f).SetEase(Ease.OutElastic);
             if (GameManager.Instance.ringShape == 1)
             {
                 GameObject.Find("candyColor4").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("candy ring/scene-7/candies/shape1/color" + GameManager.Instance.bottleSelect);
@@ -1476,32 +1333,24 @@ public class s1_candy : MonoBehaviour
             if (num - 1 == i)
             {
                 // 1080 degrees is three full turns, added on top of the current local rotation.
-                DG.Tweening.ShortcutExtensions.DORotate(this.newCandies[i].transform, new Vector3(0f, 0f, 1080f), 1f, RotateMode.LocalAxisAdd).SetEase(Ease.Linear);
-                Transform chosenCandy = this.newCandies[i].transform;
+                this.newCandies[i].transform.DORotate(new Vector3(0f, 0f, 1080f), 1f, RotateMode.LocalAxisAdd).SetEase(Ease.Linear);
                 // z -2 brings the chosen candy in front. The other three move to z -1, behind it.
-                Vector3 endValue = new Vector3(0f, 0.45f, -2f);
-                Ease ease = Ease.OutElastic;
-                TweenCallback variable = new TweenCallback(() => this.fadeOutTray());
-                chosenCandy.DOLocalMove(endValue, 1f, false).SetEase(ease).OnComplete(variable);
+                this.newCandies[i].transform.DOLocalMove(new Vector3(0f, 0.45f, -2f), 1f, false).SetEase(Ease.OutElastic).OnComplete(() => this.fadeOutTray());
             }
             else
             {
-                Transform otherCandy = this.newCandies[i].transform;
-                Vector3 endValue2 = new Vector3(-0.13f, 0f, -1f);
-                Ease ease = Ease.OutElastic;
-                TweenCallback variable2 = new TweenCallback(() => this.fadeOutTray());
-                otherCandy.DOLocalMove(endValue2, 1f, false).SetEase(ease).OnComplete(variable2);
+                this.newCandies[i].transform.DOLocalMove(new Vector3(-0.13f, 0f, -1f), 1f, false).SetEase(Ease.OutElastic).OnComplete(() => this.fadeOutTray());
             }
         }
     }
 
     private void fadeOutTray()
     {
-        DG.Tweening.ShortcutExtensions43.DOColor(GameObject.Find("tray").GetComponent<SpriteRenderer>(), new Color(1f, 1f, 1f, 0f), 1f).OnComplete(new TweenCallback(()=>eatCandy()));
+        GameObject.Find("tray").GetComponent<SpriteRenderer>().DOColor(new Color(1f, 1f, 1f, 0f), 1f).OnComplete(()=>eatCandy());
         for (int i = 1; i < 5; i++)
         {
-            DG.Tweening.ShortcutExtensions43.DOColor(GameObject.Find("candy" + i).GetComponent<SpriteRenderer>(), new Color(1f, 1f, 1f, 0f), 1f);
-            DG.Tweening.ShortcutExtensions43.DOColor(GameObject.Find("ring_" + i).GetComponent<SpriteRenderer>(), new Color(1f, 1f, 1f, 0f), 1f);
+            GameObject.Find("candy" + i).GetComponent<SpriteRenderer>().DOColor(new Color(1f, 1f, 1f, 0f), 1f);
+            GameObject.Find("ring_" + i).GetComponent<SpriteRenderer>().DOColor(new Color(1f, 1f, 1f, 0f), 1f);
         }
     }
 
@@ -1512,7 +1361,7 @@ public class s1_candy : MonoBehaviour
         if (eatScriptCheck)
         {
             GameObject.Find("bg").AddComponent<Eating>();
-            DG.Tweening.ShortcutExtensions.DOScale(GameObject.Find("tap to eat").transform, new Vector3(0.8f, 0.8f, 1f), 1f).SetEase(Ease.OutElastic);
+            GameObject.Find("tap to eat").transform.DOScale(new Vector3(0.8f, 0.8f, 1f), 1f).SetEase(Ease.OutElastic);
             eatScriptCheck = false;
         }
     }
@@ -1691,11 +1540,7 @@ public class s1_candy : MonoBehaviour
                 print("filldone");
                 GameObject.Find("glucopar").GetComponent<ParticleSystem>().Stop();
                 GameObject.Find("glucojar").transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
-                Transform popUp2 = GameObject.Find("pop up2").transform;
-                Vector3 endValue2 = new Vector3(8f, 0f, 1f);
-                Ease ease = Ease.OutBack;
-                TweenCallback variable = new TweenCallback(() => this.dragJar());
-                popUp2.DOLocalMove(endValue2, 0.7f, false).SetDelay(1f).SetEase(ease).OnComplete(variable);
+                GameObject.Find("pop up2").transform.DOLocalMove(new Vector3(8f, 0f, 1f), 0.7f, false).SetDelay(1f).SetEase(Ease.OutBack).OnComplete(() => this.dragJar());
                 SoundManager.instance.PlayEffect(SoundManager.instance.arrayOfCheerUps[Random.Range(0, SoundManager.instance.arrayOfCheerUps.Length)]);
                 GameObject.Find("set2").GetComponent<ParticleSystem>().Play();
                 SoundManager.instance.StopLoop();
@@ -1730,7 +1575,7 @@ public class s1_candy : MonoBehaviour
             GameObject.Find("replay").transform.DOScale(new Vector3(1f, 1f, 1f), 0.7f).SetDelay(0.3f).SetEase(Ease.OutElastic);
             // The button effects start only after the last of the three buttons has finished
             // appearing.
-            GameObject.Find("next").transform.DOScale(new Vector3(1f, 1f, 1f), 0.7f).SetDelay(0.5f).SetEase(Ease.OutElastic).OnComplete(new TweenCallback(()=>nextEffect()));
+            GameObject.Find("next").transform.DOScale(new Vector3(1f, 1f, 1f), 0.7f).SetDelay(0.5f).SetEase(Ease.OutElastic).OnComplete(()=>nextEffect());
             this.eatCheck = true;
         }
     }
