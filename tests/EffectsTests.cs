@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The effect and helper components (issue 9), one test per group: each builds the few objects it
+/// The effect and helper components, one test per group: each builds the few objects it
 /// needs in a fresh, empty scene and lets the frame loop run the components' own Start and Update.
 /// </summary>
 public class EffectsTests

@@ -30,7 +30,6 @@ public class MenuTests
 		Play.Do("wait 3", "tap play", "wait 4");
 	}
 
-	// Issue 2, item 8: the first test.
 	[Fact]
 	public void PlayLoadsLevelSelectWhichOpensTheStoreLevelsOnceLoaded()
 	{
